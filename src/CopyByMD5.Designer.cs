@@ -1,0 +1,181 @@
+namespace Swift_Toolkit
+{
+    partial class CopyByMD5
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.MD5List = new DevExpress.XtraEditors.MemoEdit();
+            this.RetainSubFolders = new DevExpress.XtraEditors.CheckEdit();
+            this.RenameFilesBox = new DevExpress.XtraEditors.CheckEdit();
+            this.progressPanel1 = new DevExpress.XtraWaitForm.ProgressPanel();
+            this.Run = new DevExpress.XtraEditors.SimpleButton();
+            this.OutputDirectory = new DevExpress.XtraEditors.SimpleButton();
+            this.InputDirectory = new DevExpress.XtraEditors.SimpleButton();
+            this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
+            this.OutputPath = new DevExpress.XtraEditors.TextEdit();
+            this.InputPath = new DevExpress.XtraEditors.TextEdit();
+            ((System.ComponentModel.ISupportInitialize)(this.MD5List.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RetainSubFolders.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RenameFilesBox.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.OutputPath.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.InputPath.Properties)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // MD5List
+            // 
+            this.MD5List.Location = new System.Drawing.Point(124, 104);
+            this.MD5List.Name = "MD5List";
+            this.MD5List.Size = new System.Drawing.Size(474, 256);
+            this.MD5List.TabIndex = 66;
+            // 
+            // RetainSubFolders
+            // 
+            this.RetainSubFolders.EditValue = true;
+            this.RetainSubFolders.Location = new System.Drawing.Point(445, 382);
+            this.RetainSubFolders.Name = "RetainSubFolders";
+            this.RetainSubFolders.Properties.Caption = "Retain Sub-Folders";
+            this.RetainSubFolders.Size = new System.Drawing.Size(153, 20);
+            this.RetainSubFolders.TabIndex = 65;
+            // 
+            // RenameFilesBox
+            // 
+            this.RenameFilesBox.EditValue = true;
+            this.RenameFilesBox.Location = new System.Drawing.Point(124, 382);
+            this.RenameFilesBox.Name = "RenameFilesBox";
+            this.RenameFilesBox.Properties.Caption = "Rename (n) Where Duplicates Are Found";
+            this.RenameFilesBox.Size = new System.Drawing.Size(304, 20);
+            this.RenameFilesBox.TabIndex = 64;
+            // 
+            // progressPanel1
+            // 
+            this.progressPanel1.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.progressPanel1.Appearance.Options.UseBackColor = true;
+            this.progressPanel1.Location = new System.Drawing.Point(124, 421);
+            this.progressPanel1.LookAndFeel.SkinMaskColor = System.Drawing.Color.FromArgb(4, 13, 225);
+            this.progressPanel1.LookAndFeel.SkinMaskColor2 = System.Drawing.Color.FromArgb(4, 13, 225);
+            this.progressPanel1.LookAndFeel.UseDefaultLookAndFeel = false;
+            this.progressPanel1.Name = "progressPanel1";
+            this.progressPanel1.Size = new System.Drawing.Size(362, 66);
+            this.progressPanel1.TabIndex = 63;
+            this.progressPanel1.Text = "progressPanel1";
+            this.progressPanel1.Visible = false;
+            this.progressPanel1.WaitAnimationType = DevExpress.Utils.Animation.WaitingAnimatorType.Line;
+            // 
+            // Run
+            // 
+            this.Run.Location = new System.Drawing.Point(494, 421);
+            this.Run.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.Run.Name = "Run";
+            this.Run.Size = new System.Drawing.Size(104, 22);
+            this.Run.TabIndex = 62;
+            this.Run.Text = "Run";
+            this.Run.Click += new System.EventHandler(this.Run_Click);
+            // 
+            // OutputDirectory
+            // 
+            this.OutputDirectory.Location = new System.Drawing.Point(606, 59);
+            this.OutputDirectory.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.OutputDirectory.Name = "OutputDirectory";
+            this.OutputDirectory.Size = new System.Drawing.Size(56, 22);
+            this.OutputDirectory.TabIndex = 61;
+            this.OutputDirectory.Text = ". . .";
+            this.OutputDirectory.Click += new System.EventHandler(this.OutputDirectory_Click);
+            // 
+            // InputDirectory
+            // 
+            this.InputDirectory.Location = new System.Drawing.Point(606, 11);
+            this.InputDirectory.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.InputDirectory.Name = "InputDirectory";
+            this.InputDirectory.Size = new System.Drawing.Size(56, 22);
+            this.InputDirectory.TabIndex = 60;
+            this.InputDirectory.Text = ". . .";
+            this.InputDirectory.Click += new System.EventHandler(this.InputDirectory_Click);
+            // 
+            // labelControl2
+            // 
+            this.labelControl2.Location = new System.Drawing.Point(37, 63);
+            this.labelControl2.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.labelControl2.Name = "labelControl2";
+            this.labelControl2.Size = new System.Drawing.Size(77, 16);
+            this.labelControl2.TabIndex = 59;
+            this.labelControl2.Text = "Output Path";
+            // 
+            // labelControl1
+            // 
+            this.labelControl1.Location = new System.Drawing.Point(46, 15);
+            this.labelControl1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.labelControl1.Name = "labelControl1";
+            this.labelControl1.Size = new System.Drawing.Size(70, 16);
+            this.labelControl1.TabIndex = 58;
+            this.labelControl1.Text = "Input Path";
+            // 
+            // OutputPath
+            // 
+            this.OutputPath.Location = new System.Drawing.Point(124, 60);
+            this.OutputPath.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.OutputPath.Name = "OutputPath";
+            this.OutputPath.Size = new System.Drawing.Size(474, 22);
+            this.OutputPath.TabIndex = 57;
+            // 
+            // InputPath
+            // 
+            this.InputPath.Location = new System.Drawing.Point(124, 12);
+            this.InputPath.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            this.InputPath.Name = "InputPath";
+            this.InputPath.Size = new System.Drawing.Size(474, 22);
+            this.InputPath.TabIndex = 56;
+            // 
+            // CopyByMD5
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 16F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(698, 518);
+            this.Controls.Add(this.MD5List);
+            this.Controls.Add(this.RetainSubFolders);
+            this.Controls.Add(this.RenameFilesBox);
+            this.Controls.Add(this.progressPanel1);
+            this.Controls.Add(this.Run);
+            this.Controls.Add(this.OutputDirectory);
+            this.Controls.Add(this.InputDirectory);
+            this.Controls.Add(this.labelControl2);
+            this.Controls.Add(this.labelControl1);
+            this.Controls.Add(this.OutputPath);
+            this.Controls.Add(this.InputPath);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.Name = "CopyByMD5";
+            this.Text = "Copy By MD5";
+            ((System.ComponentModel.ISupportInitialize)(this.MD5List.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RetainSubFolders.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RenameFilesBox.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.OutputPath.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.InputPath.Properties)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private DevExpress.XtraEditors.MemoEdit MD5List;
+        private DevExpress.XtraEditors.CheckEdit RetainSubFolders;
+        private DevExpress.XtraEditors.CheckEdit RenameFilesBox;
+        private DevExpress.XtraWaitForm.ProgressPanel progressPanel1;
+        private DevExpress.XtraEditors.SimpleButton Run;
+        private DevExpress.XtraEditors.SimpleButton OutputDirectory;
+        private DevExpress.XtraEditors.SimpleButton InputDirectory;
+        private DevExpress.XtraEditors.LabelControl labelControl2;
+        private DevExpress.XtraEditors.LabelControl labelControl1;
+        private DevExpress.XtraEditors.TextEdit OutputPath;
+        private DevExpress.XtraEditors.TextEdit InputPath;
+    }
+}

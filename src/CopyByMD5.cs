@@ -1,0 +1,156 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using SwiftToolkit;
+
+namespace Swift_Toolkit
+{
+    public partial class CopyByMD5 : DevExpress.XtraEditors.XtraForm
+    {
+        public CopyByMD5()
+        {
+            InitializeComponent();
+        }
+
+        private void InputDirectory_Click(object sender, EventArgs e)
+        {
+            SwiftBank.OpenFolderBrowser(InputPath);
+        }
+
+        private void OutputDirectory_Click(object sender, EventArgs e)
+        {
+            SwiftBank.OpenFolderBrowser(OutputPath);
+        }
+
+        private void Run_Click(object sender, EventArgs e)
+        {
+            bool isPath = SwiftBank.CheckIfPathIsValid(InputPath);
+
+            if (!isPath)
+            {
+                SwiftBank.CustomErrorMessage("Error", "Input path not found.");
+                SwiftBank.CustomErrorMessage("Error", InputPath.Text);
+            }
+
+            else if (isPath == true)
+            {
+                // Work runs on a background thread so the form stays responsive; it is killed if
+                // the form closes.
+                Thread thread = new Thread(SetUp); thread.IsBackground = true; thread.Start();
+            }
+        }
+
+        private void SetUp()
+        {
+            SwiftBank.UIChange(InputPath, false);
+            SwiftBank.UIChange(Run, false);
+            SwiftBank.UIChange(InputDirectory, false);
+            SwiftBank.UIChange(OutputPath, false);
+            SwiftBank.UIChange(OutputDirectory, false);
+            SwiftBank.UIChange(MD5List, false);
+
+            SwiftBank.ProgressSpinnerManager(progressPanel1, "Setting Up", "", true);
+            string iPath = SwiftBank.GetStringFromTextBox(InputPath);
+            string oPath = SwiftBank.GetStringFromTextBox(OutputPath);
+            string[] m5Arr = SwiftBank.GetStringArrayFromRichText(MD5List);
+            string[] fArr = null;
+
+            // Any failure listing or hashing files re-enables the inputs here; failures inside the
+            // match loop escape this handler.
+            try
+            {
+                fArr = Directory.GetFiles(iPath, "*.*", SearchOption.AllDirectories);
+                Start(iPath, oPath, fArr, m5Arr);
+            }
+
+            catch (Exception ex)
+            {
+                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftBank.UIChange(InputPath, true);
+                SwiftBank.UIChange(Run, true);
+                SwiftBank.UIChange(InputDirectory, true);
+                SwiftBank.UIChange(OutputPath, true);
+                SwiftBank.UIChange(OutputDirectory, true);
+                SwiftBank.UIChange(MD5List, true);
+                SwiftBank.ProgressSpinnerManager(progressPanel1, "Setting Up", "", false);
+            }
+        }
+
+        /// <summary>
+        /// Builds one row per file (name without extension, full path, MD5), sorts by hash, then
+        /// copies every file whose hash equals an entry in md5Array. Runs on the worker thread
+        /// started by Run_Click.
+        /// </summary>
+        private void Start(string inputPath, string outputPath, string[] fileArray, string[] md5Array)
+        {
+            DataTable table = new DataTable();
+            SwiftBank.ProgressSpinnerManager(progressPanel1, "Creating MD5 Table", "", true);
+            table.Columns.Add("File Name");
+            table.Columns.Add("File Path");
+            table.Columns.Add("MD5");
+            table.Columns.Add("Match");
+            table.Columns.Add("Output Path");
+            int ec = 0;
+
+            foreach (string file in fileArray)
+            {
+                SwiftBank.ProgressSpinnerManager(progressPanel1, "Creating MD5 Table", Path.GetFileName(file), true);
+                DataRow row = table.NewRow();
+                string fileName = Path.GetFileNameWithoutExtension(file);
+                row[0] = fileName;
+                row[1] = file;
+                row[2] = SwiftBank.CalculateMD5(file);
+                table.Rows.Add(row);
+            }
+
+            SwiftBank.ProgressSpinnerManager(progressPanel1, "Sorting DataTable", "", true);
+            var dv = table.DefaultView;
+            dv.Sort = "MD5";
+            DataTable ordered = dv.ToTable();
+            // The list is sorted but matching still scans every entry per row, so cost is rows
+            // times list length.
+            Array.Sort(md5Array, delegate (string a, string b) { return a.ToString().CompareTo(b.ToString()); });
+
+            for (int n = 0; n < ordered.Rows.Count; n++)
+            {
+                SwiftBank.ProgressSpinnerManager(progressPanel1, "Checking For Matches", "", true);
+
+                foreach (string m5 in md5Array)
+                {
+                    // Comparison is ordinal and case-sensitive, so a listed hash only matches when
+                    // its case and spacing equal the string CalculateMD5 returns. A file matching
+                    // two identical list entries is copied twice.
+                    if (m5 == ordered.Rows[n][2].ToString())
+                    {
+                        ordered.Rows[n][3] = "YES";
+                        ordered.Rows[n][4] = SwiftBank.CalculateOutputFilePath(outputPath, inputPath, ordered.Rows[n][1].ToString());
+                        // File.Copy without overwrite throws if the target exists; nothing here
+                        // catches it, so one existing target ends the run before the CSV is
+                        // written and the controls are re-enabled.
+                        File.Copy(ordered.Rows[n][1].ToString(), ordered.Rows[n][4].ToString());
+                    }
+                }
+            }
+
+            // ec is never incremented in this method, so this message never shows.
+            if (ec > 0)
+            {
+                SwiftBank.CustomErrorMessage("Error", "Process completed with " + ec.ToString() + " error(s). Please refer to CSV file.");
+            }
+            
+            // The report goes to the output folder root and includes unmatched files with empty
+            // Match and Output Path cells.
+            SwiftBank.SaveAsCSV(ordered, outputPath + "\\Stamping.csv");
+            SwiftBank.ProgressSpinnerManager(progressPanel1, "", "", false);
+            SwiftBank.UIChange(InputPath, true);
+            SwiftBank.UIChange(Run, true);
+            SwiftBank.UIChange(InputDirectory, true);
+            SwiftBank.UIChange(OutputPath, true);
+            SwiftBank.UIChange(OutputDirectory, true);
+            SwiftBank.UIChange(MD5List, true);
+        }
+    }
+}
