@@ -7,7 +7,6 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
-using DevExpress.Office.Utils;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using static SwiftToolkit.SwiftBank;

@@ -3,10 +3,8 @@ using System.Data;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using DevExpress.XtraDialogs;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWaitForm;
-using Tesseract;
 
 namespace Swift_Toolkit
 {

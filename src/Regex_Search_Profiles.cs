@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Filtering;
-using DevExpress.XtraEditors.DXErrorProvider;
 using System.Resources;
 using SwiftToolkit;
 

@@ -1,6 +1,4 @@
-using DevExpress.XtraDialogs;
 using DevExpress.XtraEditors;
-using Syncfusion.Presentation;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
 using System;
@@ -10,8 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using static SwiftToolkit.SwiftBank;
-using DevExpress.Office.Utils;
-using Presentation = Syncfusion.Presentation.Presentation;
 using Syncfusion.Pdf.Interactive;
 using System.Threading;
 

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraWaitForm;
-using OpenXmlPowerTools;
 using RoboSharp;
 using SwiftToolkit;
 using System;

@@ -2,7 +2,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraWaitForm;
 using SwiftToolkit;
 using Syncfusion.DocIO.DLS;
-using Syncfusion.Presentation;
 using Syncfusion.XlsIO;
 using System;
 using System.Collections.Generic;
@@ -11,7 +10,6 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.Filtering;
 
 namespace Swift_Toolkit
 {

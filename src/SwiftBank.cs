@@ -1,0 +1,208 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraWaitForm;
+
+namespace SwiftToolkit
+{
+    /// <summary>
+    /// Shared helpers of the tool windows. The forms call the control helpers from their worker
+    /// threads, so each of those runs its work on the control's own thread.
+    /// </summary>
+    public static class SwiftBank
+    {
+        #region Controls
+        /// <summary>
+        /// Runs the function on the control's thread and returns its result.
+        /// </summary>
+        private static T OnControlThread<T>(Control control, Func<T> function)
+        {
+            if (control.InvokeRequired)
+            {
+                return (T)control.Invoke(function);
+            }
+            return function();
+        }
+
+        /// <summary>
+        /// Enables or disables a control.
+        /// </summary>
+        public static void UIChange(Control control, bool enabled)
+        {
+            OnControlThread(control, () => control.Enabled = enabled);
+        }
+
+        /// <summary>
+        /// Sets the progress panel's caption and description, and shows or hides it.
+        /// </summary>
+        public static void ProgressSpinnerManager(ProgressPanel progressPanel, string caption, string description, bool visible)
+        {
+            OnControlThread(progressPanel, () =>
+            {
+                progressPanel.Caption = caption;
+                progressPanel.Description = description;
+                progressPanel.Visible = visible;
+                return visible;
+            });
+        }
+
+        /// <summary>
+        /// Shows a modal error message over the program's open window.
+        /// </summary>
+        public static void CustomErrorMessage(string caption, string message)
+        {
+            Form owner = Application.OpenForms.Cast<Form>().LastOrDefault();
+            if (owner != null && owner.InvokeRequired)
+            {
+                owner.Invoke(new Action(() => MessageBox.Show(owner, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error)));
+                return;
+            }
+            MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        public static string GetStringFromTextBox(TextEdit textEdit)
+        {
+            return OnControlThread(textEdit, () => textEdit.Text);
+        }
+
+        public static int GetIntFromSpinEdit(SpinEdit spinEdit)
+        {
+            return OnControlThread(spinEdit, () => (int)spinEdit.Value);
+        }
+
+        public static bool GetBoolFromCheckBox(CheckEdit checkEdit)
+        {
+            return OnControlThread(checkEdit, () => checkEdit.Checked);
+        }
+
+        /// <summary>
+        /// The selected item's text, as it stands in the list.
+        /// </summary>
+        public static string GetStringFromComboBox(ComboBoxEdit comboBoxEdit)
+        {
+            return OnControlThread(comboBoxEdit, () => comboBoxEdit.Text);
+        }
+
+        /// <summary>
+        /// The memo's lines, leaving out blank ones.
+        /// </summary>
+        public static string[] GetStringArrayFromRichText(MemoEdit memoEdit)
+        {
+            return OnControlThread(memoEdit, () => memoEdit.Text.Split(new[] { "\r\n", "\n", "\r" }, StringSplitOptions.None)
+                .Where(line => line.Trim().Length > 0).ToArray());
+        }
+
+        public static string GetStringFromRichText(MemoEdit memoEdit)
+        {
+            return OnControlThread(memoEdit, () => memoEdit.Text);
+        }
+        #endregion
+
+        #region Paths
+        /// <summary>
+        /// Lets the user choose a folder and puts it into the box.
+        /// </summary>
+        public static void OpenFolderBrowser(TextEdit textEdit)
+        {
+            using (FolderBrowserDialog dialog = new FolderBrowserDialog())
+            {
+                dialog.SelectedPath = textEdit.Text;
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    textEdit.Text = dialog.SelectedPath;
+                }
+            }
+        }
+
+        /// <summary>
+        /// True when the box names an existing folder.
+        /// </summary>
+        public static bool CheckIfPathIsValid(TextEdit textEdit)
+        {
+            string path = GetStringFromTextBox(textEdit);
+            return path.Trim().Length > 0 && Directory.Exists(path);
+        }
+
+        /// <summary>
+        /// The output root plus the file's path below the input root, with its folder created.
+        /// With an empty output root, the relative part alone (starting with a separator), and nothing is created.
+        /// </summary>
+        public static string CalculateOutputFilePath(string outputRoot, string inputRoot, string file)
+        {
+            string relative = file.Substring(inputRoot.TrimEnd('\\', '/').Length);
+            if (!relative.StartsWith("\\") && !relative.StartsWith("/"))
+            {
+                relative = "\\" + relative;
+            }
+            if (outputRoot == "")
+            {
+                return relative;
+            }
+            string outputFile = outputRoot.TrimEnd('\\', '/') + relative;
+            Directory.CreateDirectory(Path.GetDirectoryName(outputFile));
+            return outputFile;
+        }
+
+        /// <summary>
+        /// As CalculateOutputFilePath, for the file's folder, without a trailing separator.
+        /// </summary>
+        public static string CalculateOutputDirectoryPath(string outputRoot, string inputRoot, string file)
+        {
+            string outputFile = CalculateOutputFilePath(outputRoot, inputRoot, file);
+            int separator = Math.Max(outputFile.LastIndexOf('\\'), outputFile.LastIndexOf('/'));
+            return separator < 0 ? "" : outputFile.Substring(0, separator);
+        }
+        #endregion
+
+        #region Files
+        /// <summary>
+        /// Writes the table as CSV: a header row, then the rows, quoting fields that need it.
+        /// </summary>
+        public static void SaveAsCSV(DataTable dataTable, string path)
+        {
+            StringBuilder csv = new StringBuilder();
+            csv.AppendLine(string.Join(",", dataTable.Columns.Cast<DataColumn>().Select(column => CSVField(column.ColumnName))));
+            foreach (DataRow row in dataTable.Rows)
+            {
+                csv.AppendLine(string.Join(",", row.ItemArray.Select(field => CSVField(Convert.ToString(field)))));
+            }
+            File.WriteAllText(path, csv.ToString());
+        }
+
+        private static string CSVField(string field)
+        {
+            if (field.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
+            {
+                return "\"" + field.Replace("\"", "\"\"") + "\"";
+            }
+            return field;
+        }
+
+        /// <summary>
+        /// Opens the file with the desktop's program for it.
+        /// </summary>
+        public static void OpenCSV(string path)
+        {
+            Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
+        }
+
+        /// <summary>
+        /// The file's MD5 hash as 32 lower-case hex digits.
+        /// </summary>
+        public static string CalculateMD5(string path)
+        {
+            using (MD5 md5 = MD5.Create())
+            using (FileStream stream = File.OpenRead(path))
+            {
+                return BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "").ToLowerInvariant();
+            }
+        }
+        #endregion
+    }
+}

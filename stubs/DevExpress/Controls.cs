@@ -1,0 +1,97 @@
+// Stand-in for DevExpress.XtraEditors.Controls and Repository (editor buttons, list items, editor properties): holders of what the designer code sets.
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum ButtonPredefines
+    {
+        Glyph,
+        Combo,
+        Ellipsis
+    }
+
+    public enum TextEditStyles
+    {
+        Standard,
+        DisableTextEditor,
+        HideTextEditor
+    }
+
+    public class EditorButton
+    {
+        public EditorButton(ButtonPredefines kind)
+        {
+            Kind = kind;
+        }
+
+        public ButtonPredefines Kind { get; }
+    }
+
+    public class EditorButtonCollection : List<EditorButton>
+    {
+    }
+
+    /// <summary>
+    /// One item of a CheckedListBoxControl; its CheckState is the list box's own check state for it.
+    /// </summary>
+    public class CheckedListBoxItem
+    {
+        internal CheckedListBox Owner;
+
+        public CheckedListBoxItem(object value, string description)
+        {
+            Value = value;
+            Description = description;
+        }
+
+        public object Value { get; set; }
+        public string Description { get; set; }
+
+        public CheckState CheckState
+        {
+            get { return Owner == null ? CheckState.Unchecked : Owner.GetItemCheckState(Owner.Items.IndexOf(this)); }
+            set { Owner?.SetItemCheckState(Owner.Items.IndexOf(this), value); }
+        }
+
+        public override string ToString()
+        {
+            return Description;
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class MaskSettings
+    {
+        public Dictionary<string, object> Values { get; } = new Dictionary<string, object>();
+
+        public void Set(string name, object value)
+        {
+            Values[name] = value;
+        }
+    }
+
+    public class RepositoryItem : ISupportInitialize
+    {
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+
+    public class RepositoryItemTextEdit : RepositoryItem
+    {
+        public MaskSettings MaskSettings { get; } = new MaskSettings();
+        public bool UseMaskAsDisplayFormat { get; set; }
+        public DevExpress.XtraEditors.Controls.EditorButtonCollection Buttons { get; } = new DevExpress.XtraEditors.Controls.EditorButtonCollection();
+    }
+}
