@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWaitForm;
+using iTextSharp.text.pdf;
 
 namespace SwiftToolkit
 {
@@ -201,6 +202,22 @@ namespace SwiftToolkit
             using (FileStream stream = File.OpenRead(path))
             {
                 return BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "").ToLowerInvariant();
+            }
+        }
+
+        /// <summary>
+        /// The PDF's page count; throws on a file that cannot be read as a PDF.
+        /// </summary>
+        public static int GetPDFPageCount(string path)
+        {
+            PdfReader reader = new PdfReader(path);
+            try
+            {
+                return reader.NumberOfPages;
+            }
+            finally
+            {
+                reader.Close();
             }
         }
         #endregion
