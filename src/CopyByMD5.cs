@@ -143,7 +143,7 @@ namespace Swift_Toolkit
             
             // The report goes to the output folder root and includes unmatched files with empty
             // Match and Output Path cells.
-            SwiftBank.SaveAsCSV(ordered, outputPath + "\\Stamping.csv");
+            SwiftBank.SaveAsCSV(ordered, outputPath + "\\Copy By MD5.csv");
             SwiftBank.ProgressSpinnerManager(progressPanel1, "", "", false);
             SwiftBank.UIChange(InputPath, true);
             SwiftBank.UIChange(Run, true);

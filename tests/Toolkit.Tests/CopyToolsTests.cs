@@ -33,6 +33,82 @@ namespace Toolkit.Tests
         }
 
         [Fact]
+        public void CopyByMD5CopiesTheFilesWhoseHashIsListed()
+        {
+            string input = FormDriver.NewFolder();
+            string output = FormDriver.NewFolder();
+            FormDriver.WriteFile(input, "one.txt", "one");
+            FormDriver.WriteFile(input, "sub/two.txt", "two");
+            FormDriver.WriteFile(input, "sub/deeper/three.txt", "three");
+            Form form = FormDriver.OpenTool("CopyByMD5");
+            FormDriver.SetText(form, "InputPath", input);
+            FormDriver.SetText(form, "OutputPath", output);
+            // The MD5 sums of "two" and "three", as md5sum prints them.
+            FormDriver.SetText(form, "MD5List", "b8a9f715dbb64fd5c56e7783c6820a61\r\n\r\n35d6d33467aae9a2e3dccb4b6b027878");
+
+            FormDriver.Click(form);
+
+            Assert.Equal("two", File.ReadAllText(Path.Combine(output, "sub", "two.txt")));
+            Assert.Equal("three", File.ReadAllText(Path.Combine(output, "sub", "deeper", "three.txt")));
+            Assert.False(File.Exists(Path.Combine(output, "one.txt")));
+            var rows = FormDriver.ReadCsv(Path.Combine(output, "Copy By MD5.csv"));
+            Assert.Equal(new[] { "", "YES", "YES" }, rows.Skip(1).Select(r => r[3]).OrderBy(m => m));
+        }
+
+        [Fact]
+        public void CopyByFileNameRenamesClashesWhenFlattening()
+        {
+            string input = FormDriver.NewFolder();
+            string output = FormDriver.NewFolder();
+            FormDriver.WriteFile(input, "a/report.pdf", "a");
+            FormDriver.WriteFile(input, "b/c/report.pdf", "b");
+            FormDriver.WriteFile(input, "b/other.pdf", "o");
+            Form form = FormDriver.OpenTool("Copy_By_File_Name");
+            FormDriver.SetText(form, "InputPath", input);
+            FormDriver.SetText(form, "OutputPath", output);
+            FormDriver.SetText(form, "NameList", "report");
+            FormDriver.Find<CheckBox>(form, "RetainSubFolders").Checked = false;
+
+            FormDriver.Click(form);
+
+            Assert.Equal(new[] { "report.pdf", "report_(1).pdf" }, Directory.GetFiles(output, "*.pdf").Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(3, FormDriver.ReadCsv(Path.Combine(output, "Copy By File Name.csv")).Count);
+        }
+
+        [Fact]
+        public void CopyByFolderPathSkipsClashesWhenRenameIsOff()
+        {
+            string input = FormDriver.NewFolder();
+            string output = FormDriver.NewFolder();
+            string first = FormDriver.WriteFile(input, "a/x.doc", "a");
+            string second = FormDriver.WriteFile(input, "b/x.doc", "b");
+            Form form = FormDriver.OpenTool("Copy_By_Folder_Path");
+            FormDriver.SetText(form, "OutputPath", output);
+            FormDriver.SetText(form, "NameList", first + "\r\n" + second);
+            FormDriver.Find<CheckBox>(form, "RenameFilesBox").Checked = false;
+
+            FormDriver.Click(form);
+
+            Assert.Equal("a", File.ReadAllText(Path.Combine(output, "x.doc")));
+            var rows = FormDriver.ReadCsv(Path.Combine(output, "Copy By Folder Path.csv"));
+            Assert.Equal("Duplicate file name, file skipped.", rows[2][2]);
+        }
+
+        [Fact]
+        public void CopyIntoDiscoveryFolderStructureMovesEachFileIntoItsIdFolders()
+        {
+            string input = FormDriver.NewFolder();
+            FormDriver.WriteFile(input, "in/ABC.0001.0002.0003.pdf", "x");
+            Form form = FormDriver.OpenTool("Copy_Into_Discovery_Folder_Structure");
+            FormDriver.SetText(form, "InputPath", input);
+
+            FormDriver.Click(form);
+
+            Assert.True(File.Exists(Path.Combine(input, "ABC", "0001", "0002", "ABC.0001.0002.0003.pdf")));
+            Assert.False(File.Exists(Path.Combine(input, "in", "ABC.0001.0002.0003.pdf")));
+        }
+
+        [Fact]
         public void AToolRefusesAnEmptyInputPath()
         {
             Form form = FormDriver.OpenTool("BatchFiles");
