@@ -31,6 +31,13 @@ namespace DevExpress.XtraEditors
 
     public class SimpleButton : Button
     {
+        public SimpleButton()
+        {
+            // Mono draws no caption that is taller than the button's inner area; the designer's
+            // buttons are 19 to 22 pixels high, so the caption may use the border's room.
+            Padding = new Padding(0, -3, 0, -3);
+        }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public DefaultBoolean ShowFocusRectangle { get; set; }
     }
