@@ -142,13 +142,13 @@ namespace Swift_Toolkit
 
                 roboCommand.OnFileProcessed += Robocopy_OnFileProcessed;
 
+                roboCommand.OnCommandCompleted += Robocopy_OnCommandCompleted;
+
                 SwiftBank.ProgressSpinnerManager(progressPanel1, "Robocopy Running", "", true);
 
                 // Start runs the copy asynchronously and returns before it finishes. The controls
                 // are re-enabled only by the completion handler.
                 roboCommand.Start();
-
-                roboCommand.OnCommandCompleted += Robocopy_OnCommandCompleted;
             }
             catch (Exception ex)
             {

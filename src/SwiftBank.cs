@@ -20,13 +20,15 @@ namespace SwiftToolkit
     {
         #region Controls
         /// <summary>
-        /// Runs the function on the control's thread and returns its result.
+        /// Runs the function on the thread of the control's window and returns its result. (A hidden
+        /// control may have no handle yet, and so no thread of its own: its window's thread is used.)
         /// </summary>
         private static T OnControlThread<T>(Control control, Func<T> function)
         {
-            if (control.InvokeRequired)
+            Control window = control.TopLevelControl ?? control;
+            if (window.InvokeRequired)
             {
-                return (T)control.Invoke(function);
+                return (T)window.Invoke(function);
             }
             return function();
         }
