@@ -119,7 +119,7 @@ namespace Swift_Toolkit
             // A failed CSV save is caught on its own so the controls below are still re-enabled.
             try
             {
-                SwiftBank.SaveAsCSV(Index, inputPath + @"\Extract Text.csv");
+                SwiftBank.SaveAsCSV(Index, inputPath + @"\Flatten PDFs.csv");
             }
             catch
             {

@@ -21,6 +21,10 @@ namespace Swift_Toolkit
             AddTool("Copy_By_Folder_Path", () => new Copy_By_Folder_Path());
             AddTool("Copy_Into_Discovery_Folder_Structure", () => new Copy_Into_Discovery_Folder_Structure());
             AddTool("Assign_Document_IDs", () => new Assign_Document_IDs());
+            AddTool("Resize_PDFs", () => new Resize_PDFs());
+            AddTool("Stamp_PDFs", () => new Stamp_PDFs());
+            AddTool("WatermarkPDFs", () => new WatermarkPDFs());
+            AddTool("Flatten_PDFs", () => new Flatten_PDFs());
             Controls.Add(toolPanel);
         }
 

@@ -1,13 +1,17 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWaitForm;
+using iTextSharp.text;
 using iTextSharp.text.pdf;
 
 namespace SwiftToolkit
@@ -219,6 +223,136 @@ namespace SwiftToolkit
             {
                 reader.Close();
             }
+        }
+        #endregion
+
+        #region PDF Tools
+        /// <summary>
+        /// Lets go of an object once it is closed: a COM object is released, a disposable one
+        /// disposed. Never throws.
+        /// </summary>
+        public static void ReleaseObject(object obj)
+        {
+            try
+            {
+                if (obj != null && Marshal.IsComObject(obj))
+                {
+                    Marshal.ReleaseComObject(obj);
+                }
+                else if (obj is IDisposable disposable)
+                {
+                    disposable.Dispose();
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// The combo box's text, for the forms that read a combo box as a text box.
+        /// </summary>
+        public static string GetStringFromTextBox(ComboBoxEdit comboBoxEdit)
+        {
+            return GetStringFromComboBox(comboBoxEdit);
+        }
+
+        /// <summary>
+        /// Shrinks the page's content to scale per cent, centred on the unchanged page.
+        /// </summary>
+        public static void ResizePage(int page, PdfReader reader, PdfStamper stamper, int scale)
+        {
+            ShrinkContent(reader, page, scale / 100f);
+        }
+
+        /// <summary>
+        /// Writes the text on the page at the position ("Top-Right", ..., "Bottom-Left") in the
+        /// standard PDF font. With scale, the content is first shrunk so that the stamp sits in the
+        /// freed margin. An empty text leaves the page as it is.
+        /// </summary>
+        public static void StampPage(string position, string text, int page, string fontName, int fontSize, System.Drawing.Color colour, PdfReader reader, PdfStamper stamper, bool scale)
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                return;
+            }
+            Rectangle box = reader.GetPageSizeWithRotation(page);
+            if (scale)
+            {
+                ShrinkContent(reader, page, 1 - 4f * fontSize / box.Height);
+            }
+            string[] parts = position.Split('-');
+            int align = parts[1] == "Left" ? Element.ALIGN_LEFT : parts[1] == "Right" ? Element.ALIGN_RIGHT : Element.ALIGN_CENTER;
+            float x = align == Element.ALIGN_LEFT ? box.Left + fontSize : align == Element.ALIGN_RIGHT ? box.Right - fontSize : (box.Left + box.Right) / 2;
+            float y = parts[0] == "Top" ? box.Top - 1.4f * fontSize : parts[0] == "Bottom" ? box.Bottom + 0.7f * fontSize : (box.Bottom + box.Top) / 2 - fontSize / 3f;
+            PdfContentByte content = stamper.GetOverContent(page);
+            content.BeginText();
+            content.SetFontAndSize(BaseFont.CreateFont(fontName, BaseFont.CP1252, BaseFont.NOT_EMBEDDED), fontSize);
+            content.SetColorFill(new BaseColor(colour));
+            content.ShowTextAligned(align, text, x, y, 0);
+            content.EndText();
+        }
+
+        /// <summary>
+        /// The stamp of the page under the profile; an unknown profile stamps nothing.
+        /// "Standard Document ID" raises the number that ends the name by page - 1, keeping its width.
+        /// </summary>
+        public static string CalculateStamp(string profile, string fileName, int page)
+        {
+            switch (profile)
+            {
+                case "4-Digit Underscore":
+                    return fileName + "_" + page.ToString("D4");
+                case "4-Digit Underscore (from 2nd Page)":
+                    return page == 1 ? fileName : fileName + "_" + page.ToString("D4");
+                case "Standard Document ID":
+                    Match number = Regex.Match(fileName, @"\d+$");
+                    if (!number.Success)
+                    {
+                        throw new FormatException(fileName + " does not end in a number.");
+                    }
+                    return fileName.Substring(0, number.Index) + (long.Parse(number.Value) + page - 1).ToString("D" + number.Length);
+                default:
+                    return "";
+            }
+        }
+
+        /// <summary>
+        /// As StampPage without scaling; the position may also be "Centre-Centre".
+        /// </summary>
+        public static void WatermarkPDF(string position, string text, int page, string fontName, int fontSize, System.Drawing.Color colour, PdfReader reader, PdfStamper stamper)
+        {
+            StampPage(position, text, page, fontName, fontSize, colour, reader, stamper, false);
+        }
+
+        /// <summary>
+        /// Flattens the PDF's form fields into its pages and writes it back in place; throws on failure.
+        /// </summary>
+        public static void FlattenPDF(string path)
+        {
+            PdfReader reader = new PdfReader(File.ReadAllBytes(path));
+            try
+            {
+                MemoryStream output = new MemoryStream();
+                PdfStamper stamper = new PdfStamper(reader, output);
+                stamper.FormFlattening = true;
+                stamper.Close();
+                File.WriteAllBytes(path, output.ToArray());
+            }
+            finally
+            {
+                reader.Close();
+            }
+        }
+
+        /// <summary>
+        /// Scales the page's content by the factor about the centre of its crop box.
+        /// </summary>
+        private static void ShrinkContent(PdfReader reader, int page, float scale)
+        {
+            Rectangle box = reader.GetCropBox(page);
+            string start = string.Format(CultureInfo.InvariantCulture, "q {0} 0 0 {0} {1} {2} cm\n", scale, (box.Left + box.Right) / 2 * (1 - scale), (box.Bottom + box.Top) / 2 * (1 - scale));
+            reader.SetPageContent(page, Encoding.ASCII.GetBytes(start).Concat(reader.GetPageContent(page)).Concat(Encoding.ASCII.GetBytes("\nQ")).ToArray());
         }
         #endregion
     }

@@ -149,13 +149,13 @@ namespace Swift_Toolkit
                     reader.Close();
                     SwiftToolkit.SwiftBank.ReleaseObject(reader);
 
-                    dr[2] = "Success - " + pageCount.ToString() + " Pages Stamped";
-                    dr[3] = "." + SwiftToolkit.SwiftBank.CalculateOutputFilePath("", inputPath, filePath);
+                    dr[3] = "Success - " + pageCount.ToString() + " Pages Stamped";
+                    dr[2] = "." + SwiftToolkit.SwiftBank.CalculateOutputFilePath("", inputPath, filePath);
                 }
                 catch (Exception error)
                 {
                     errorCount++;
-                    dr[2] = error.Message.ToString();
+                    dr[3] = error.Message.ToString();
                 }
 
                 dt.Rows.Add(dr);
