@@ -24,13 +24,16 @@ namespace SwiftToolkit
     {
         #region Controls
         /// <summary>
-        /// Runs the function on the control's thread and returns its result.
+        /// Runs the function on the control's thread and returns its result. A control without a
+        /// handle (a hidden progress panel) goes through its form: Mono finds no thread for it and
+        /// would create its handle on the worker, which the next run's worker then waits on.
         /// </summary>
         private static T OnControlThread<T>(Control control, Func<T> function)
         {
-            if (control.InvokeRequired)
+            Control target = control.IsHandleCreated ? control : control.FindForm() ?? control;
+            if (target.InvokeRequired)
             {
-                return (T)control.Invoke(function);
+                return (T)target.Invoke(function);
             }
             return function();
         }

@@ -74,6 +74,8 @@ namespace Toolkit.Tests
             FormDriver.Find<SpinEdit>(form, "spinEdit1").Value = 50;
 
             FormDriver.Click(form);
+            // A second run on the same form reaches its hidden progress panel from a new thread.
+            FormDriver.Click(form, timeoutSeconds: 20);
 
             // Centred at 50%: x = 100 * 0.5 + 297.5 * 0.5.
             Assert.Equal(198.75, FindWord(Path.Combine(output, "sub", "deeper", "a.pdf"), 2, "Hello").BoundingBox.Left, 1);
