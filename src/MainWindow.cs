@@ -22,6 +22,10 @@ namespace Swift_Toolkit
             AddTool("Copy_Into_Discovery_Folder_Structure", () => new Copy_Into_Discovery_Folder_Structure());
             AddTool("Assign_Document_IDs", () => new Assign_Document_IDs());
             AddTool("RoboCopy", () => new RoboCopy());
+            AddTool("Resize_PDFs", () => new Resize_PDFs());
+            AddTool("Stamp_PDFs", () => new Stamp_PDFs());
+            AddTool("WatermarkPDFs", () => new WatermarkPDFs());
+            AddTool("Flatten_PDFs", () => new Flatten_PDFs());
             Controls.Add(toolPanel);
         }
 
