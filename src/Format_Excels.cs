@@ -132,7 +132,7 @@ namespace Swift_Toolkit
                         }
 
                         //Saving the workbook to disk in XLSX format
-                        workbook.SaveAs(inputPath + @"\" + DateTime.Now.ToString("yyyyMMdd") + "_Hyperlinked Index.xlsx", ExcelSaveType.SaveAsXLS);
+                        workbook.SaveAs(filePath, ExcelSaveType.SaveAsXLS);
                     }
 
                     dr["Result"] = "Success";

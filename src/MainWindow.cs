@@ -21,6 +21,10 @@ namespace Swift_Toolkit
             AddTool("Copy_By_Folder_Path", () => new Copy_By_Folder_Path());
             AddTool("Copy_Into_Discovery_Folder_Structure", () => new Copy_Into_Discovery_Folder_Structure());
             AddTool("Assign_Document_IDs", () => new Assign_Document_IDs());
+            AddTool("ConvertCSVToExcel", () => new ConvertCSVToExcel());
+            AddTool("Format_Excels", () => new Format_Excels());
+            AddTool("HyperlinkExcel", () => new HyperlinkExcel());
+            AddTool("Relativity_Export", () => new Relativity_Export());
             Controls.Add(toolPanel);
         }
 

@@ -221,5 +221,19 @@ namespace SwiftToolkit
             }
         }
         #endregion
+
+        #region Excel
+        /// <summary>
+        /// Writes the CSV's rows and fields as a workbook of one sheet; throws on failure.
+        /// </summary>
+        public static void ConvertCSVToExcel(string csvPath, string xlsxPath)
+        {
+            using (Syncfusion.XlsIO.ExcelEngine excelEngine = new Syncfusion.XlsIO.ExcelEngine())
+            {
+                Syncfusion.XlsIO.IWorkbook workbook = excelEngine.Excel.Workbooks.Open(csvPath);
+                workbook.SaveAs(xlsxPath, Syncfusion.XlsIO.ExcelSaveType.SaveAsXLS);
+            }
+        }
+        #endregion
     }
 }

@@ -55,6 +55,8 @@ namespace Toolkit.Tests
             Messages.Clear();
             Button run = Find<Button>(form, name);
             bool disabled = false;
+            // A quick run can disable and enable the button within one pump.
+            run.EnabledChanged += (sender, e) => disabled |= !run.Enabled;
             Stopwatch watch = Stopwatch.StartNew();
             using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
             {
