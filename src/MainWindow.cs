@@ -26,6 +26,10 @@ namespace Swift_Toolkit
             AddTool("Stamp_PDFs", () => new Stamp_PDFs());
             AddTool("WatermarkPDFs", () => new WatermarkPDFs());
             AddTool("Flatten_PDFs", () => new Flatten_PDFs());
+            AddTool("ConvertCSVToExcel", () => new ConvertCSVToExcel());
+            AddTool("Format_Excels", () => new Format_Excels());
+            AddTool("HyperlinkExcel", () => new HyperlinkExcel());
+            AddTool("Relativity_Export", () => new Relativity_Export());
             Controls.Add(toolPanel);
         }
 

@@ -357,5 +357,19 @@ namespace SwiftToolkit
             reader.SetPageContent(page, Encoding.ASCII.GetBytes(start).Concat(reader.GetPageContent(page)).Concat(Encoding.ASCII.GetBytes("\nQ")).ToArray());
         }
         #endregion
+
+        #region Excel
+        /// <summary>
+        /// Writes the CSV's rows and fields as a workbook of one sheet; throws on failure.
+        /// </summary>
+        public static void ConvertCSVToExcel(string csvPath, string xlsxPath)
+        {
+            using (Syncfusion.XlsIO.ExcelEngine excelEngine = new Syncfusion.XlsIO.ExcelEngine())
+            {
+                Syncfusion.XlsIO.IWorkbook workbook = excelEngine.Excel.Workbooks.Open(csvPath);
+                workbook.SaveAs(xlsxPath, Syncfusion.XlsIO.ExcelSaveType.SaveAsXLS);
+            }
+        }
+        #endregion
     }
 }
