@@ -152,19 +152,17 @@ namespace Swift_Toolkit
                     }
                 }
 
-                // The document is saved over its source file, and the CSV is rewritten after each
-                // document with every row gathered so far. This happens inside the loop, so the
-                // controls are also re-enabled after the first document while the run is still
-                // going.
+                // The document is saved over its source file.
                 document.Save(word);
-                SwiftToolkit.SwiftBank.SaveAsCSV(tblResult, inputPath + @"\Swift Hyperlink.csv");
-                SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "", "", false);
-                SwiftToolkit.SwiftBank.UIChange(InputPath, true);
-                SwiftToolkit.SwiftBank.UIChange(Run, true);
-                SwiftToolkit.SwiftBank.UIChange(InputDirectory, true);
-                SwiftToolkit.SwiftBank.UIChange(DocumentsPath, true);
-                SwiftToolkit.SwiftBank.UIChange(OutputDirectory, true);
             }
+
+            SwiftToolkit.SwiftBank.SaveAsCSV(tblResult, inputPath + @"\Swift Hyperlink.csv");
+            SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "", "", false);
+            SwiftToolkit.SwiftBank.UIChange(InputPath, true);
+            SwiftToolkit.SwiftBank.UIChange(Run, true);
+            SwiftToolkit.SwiftBank.UIChange(InputDirectory, true);
+            SwiftToolkit.SwiftBank.UIChange(DocumentsPath, true);
+            SwiftToolkit.SwiftBank.UIChange(OutputDirectory, true);
         }
 
         private void InputDirectory_Click(object sender, EventArgs e)

@@ -21,6 +21,9 @@ namespace Swift_Toolkit
             AddTool("Copy_By_Folder_Path", () => new Copy_By_Folder_Path());
             AddTool("Copy_Into_Discovery_Folder_Structure", () => new Copy_Into_Discovery_Folder_Structure());
             AddTool("Assign_Document_IDs", () => new Assign_Document_IDs());
+            AddTool("HyperlinkWord", () => new HyperlinkWord());
+            AddTool("Word_Find_and_Format", () => new Word_Find_and_Format());
+            AddTool("Word_Find_and_Replace", () => new Word_Find_and_Replace());
             Controls.Add(toolPanel);
         }
 

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraWaitForm;
-using RoboSharp;
 using SwiftToolkit;
 using System;
 using System.CodeDom;

@@ -2,7 +2,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraWaitForm;
 using SwiftToolkit;
 using Syncfusion.DocIO.DLS;
-using Syncfusion.XlsIO;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -126,10 +125,13 @@ namespace Swift_Toolkit
                     {
                         SwiftBank.ProgressSpinnerManager(progressPanel1, "Searching Document", Path.GetFileName(file) + " - " + find, true);
                         // FindAll here is case-insensitive and matches whole words only. When a
-                        // phrase has no match it returns null rather than an empty array, so the
-                        // loop below throws, the file is counted as an error and it is left
-                        // unsaved.
+                        // phrase has no match it returns null rather than an empty array, and the
+                        // phrase is skipped.
                         TextSelection[] selection = doc.FindAll(find, false, true);
+                        if (selection == null)
+                        {
+                            continue;
+                        }
 
                         foreach (TextSelection text in selection)
                         {

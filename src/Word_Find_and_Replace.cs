@@ -102,6 +102,10 @@ namespace Swift_Toolkit
                         // The search ignores case and matches whole words only, so a phrase inside
                         // a longer word is left alone.
                         TextSelection[] selections = document.FindAll(responsePairs[0], false, true);
+                        if (selections == null)
+                        {
+                            continue;
+                        }
                         foreach (TextSelection selection in selections)
                         {
                             // One log row is added for each match, so a phrase found three times
@@ -139,7 +143,7 @@ namespace Swift_Toolkit
             try
             {
                 // The CSV is written into the input folder even when no matches were found.
-                SwiftBank.SaveAsCSV(dt, inputPath + "\\Word Find and Format.csv");
+                SwiftBank.SaveAsCSV(dt, inputPath + "\\Word Find and Replace.csv");
             }
             catch
             {

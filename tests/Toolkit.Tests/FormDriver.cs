@@ -60,6 +60,8 @@ namespace Toolkit.Tests
             {
                 closer.Tick += (sender, e) => CloseMessageBoxes();
                 closer.Start();
+                // A quick run may disable and enable the button again within one pump.
+                run.EnabledChanged += (sender, e) => disabled |= !run.Enabled;
                 run.PerformClick();
                 while (true)
                 {
