@@ -30,6 +30,10 @@ namespace Swift_Toolkit
             AddTool("Format_Excels", () => new Format_Excels());
             AddTool("HyperlinkExcel", () => new HyperlinkExcel());
             AddTool("Relativity_Export", () => new Relativity_Export());
+            AddTool("HyperlinkWord", () => new HyperlinkWord());
+            AddTool("Word_Find_and_Format", () => new Word_Find_and_Format());
+            AddTool("Word_Find_and_Replace", () => new Word_Find_and_Replace());
+            AddTool("Word_Extract_Table", () => new Word_Extract_Table());
             Controls.Add(toolPanel);
         }
 
