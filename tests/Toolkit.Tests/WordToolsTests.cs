@@ -127,5 +127,26 @@ namespace Toolkit.Tests
             Assert.Equal(4, FormDriver.ReadCsv(Path.Combine(input, "Word Find and Replace.csv")).Count);
             form.Close();
         }
+
+        [Fact]
+        public void WordExtractTableWritesEachTableToASheet()
+        {
+            string input = FormDriver.NewFolder();
+            Table first = new Table(new[] { "A1", "A2", "A3" }.Select(text => new TableRow(new TableCell(MakeParagraph(text)), new TableCell(MakeParagraph(text + "b")))));
+            Table second = new Table(new TableRow(new TableCell(MakeParagraph("B1"))));
+            MakeDocx(input, "tables.docx", MakeParagraph("Intro"), first, MakeParagraph("Between"), second);
+            Form form = FormDriver.OpenTool("Word_Extract_Table");
+            FormDriver.SetText(form, "InputPath", input);
+
+            FormDriver.Click(form);
+
+            using (ClosedXML.Excel.XLWorkbook workbook = new ClosedXML.Excel.XLWorkbook(Path.Combine(input, "tables_TABLES.xlsx")))
+            {
+                Assert.Equal("A3b", workbook.Worksheet(1).Cell(3, 2).GetString());
+                Assert.Equal("B1", workbook.Worksheet(2).Cell(1, 1).GetString());
+            }
+            Assert.Equal("2 Table(s) Extracted", FormDriver.ReadCsv(Path.Combine(input, "Word Extract Tables.csv"))[1][2]);
+            form.Close();
+        }
     }
 }
