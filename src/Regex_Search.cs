@@ -228,34 +228,16 @@ namespace Swift_Toolkit
 
                         foreach (var line in lines)
                         {
-                        }
-
-                        PdfLoadedDocument txtDocument = new PdfLoadedDocument(file);
-                        PdfLoadedPageCollection txtPages = txtDocument.Pages;
-                        foreach (PdfLoadedPage page in txtPages)
-                        {
-                            TextLines textLines = new TextLines();
-                            String text = page.ExtractText(out textLines);
-                            foreach (var item in textLines)
+                            foreach (string filter in regexArray)
                             {
-                                System.Drawing.RectangleF bounds = item.Bounds;
-                                string itemText = item.Text;
-                                List<TextWord> wordCollection = item.WordCollection;
-                                foreach (TextWord word in wordCollection)
+                                foreach (Match m in Regex.Matches(line, filter))
                                 {
-                                    foreach (string filter in regexArray)
-                                    {
-                                        Match m = Regex.Match(word.Text, filter);
-                                        if (m.Success)
-                                        {
-                                            DataRow dr = schemaDatatable.NewRow();
-                                            dr[0] = file;
-                                            dr[1] = Path.GetFileNameWithoutExtension(file);
-                                            dr[2] = filter;
-                                            dr[3] = word.Text;
-                                            schemaDatatable.Rows.Add(dr);
-                                        }
-                                    }
+                                    DataRow dr = schemaDatatable.NewRow();
+                                    dr[0] = file;
+                                    dr[1] = Path.GetFileNameWithoutExtension(file);
+                                    dr[2] = filter;
+                                    dr[3] = m.Value;
+                                    schemaDatatable.Rows.Add(dr);
                                 }
                             }
                         }

@@ -303,11 +303,19 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class CheckedListBoxControl : CheckedListBox
+    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
         public CheckedListBoxControl()
         {
             Items = new CheckedListBoxItemCollection(this);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         public new CheckedListBoxItemCollection Items { get; }
