@@ -289,7 +289,7 @@ namespace Swift_Toolkit
             }));
 
             SaveAsCSV(resultsTable, outputPath + "\\Results.csv");
-            File.Open(outputPath + "\\Results.csv", FileMode.Open);
+            OpenCSV(outputPath + "\\Results.csv");
             md5 = null;
             ProgressSpinnerManager(progressPanel1, "", "", false);
             UIChange(InputPath, true);

@@ -21,6 +21,11 @@ namespace Swift_Toolkit
             AddTool("Copy_By_Folder_Path", () => new Copy_By_Folder_Path());
             AddTool("Copy_Into_Discovery_Folder_Structure", () => new Copy_Into_Discovery_Folder_Structure());
             AddTool("Assign_Document_IDs", () => new Assign_Document_IDs());
+            AddTool("Deduplication", () => new Deduplication());
+            AddTool("Delete_By_File_Name", () => new Delete_By_File_Name());
+            AddTool("Flatten_Folder_Structure", () => new Flatten_Folder_Structure());
+            AddTool("Organise_Files", () => new Organise_Files());
+            AddTool("Rename_Files", () => new Rename_Files());
             Controls.Add(toolPanel);
         }
 

@@ -146,8 +146,8 @@ namespace Swift_Toolkit
                     row[3] = folderName;
                 }
 
-                if (ext == ".aacdb" || ext == ".aacde" || ext == ".aacdr"
-                    || ext == ".aacdt" || ext == ".mdb")
+                if (ext == ".accdb" || ext == ".accde" || ext == ".accdr"
+                    || ext == ".accdt" || ext == ".mdb")
                 {
                     folderName = "Microsoft Access";
                     found = true;

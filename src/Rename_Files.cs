@@ -28,6 +28,16 @@ namespace Swift_Toolkit
             InitializeComponent();
         }
 
+        private void InputDirectory_Click(object sender, EventArgs e)
+        {
+            SwiftToolkit.SwiftBank.OpenFolderBrowser(InputPath);
+        }
+
+        private void OutputDirectory_Click(object sender, EventArgs e)
+        {
+            SwiftToolkit.SwiftBank.OpenFolderBrowser(OutputPath);
+        }
+
         private void Run_Click(object sender, EventArgs e)
         {
             bool validCheck = SwiftToolkit.SwiftBank.CheckIfPathIsValid(InputPath);
@@ -234,6 +244,7 @@ namespace Swift_Toolkit
             this.InputDirectory.Size = new System.Drawing.Size(56, 22);
             this.InputDirectory.TabIndex = 72;
             this.InputDirectory.Text = ". . .";
+            this.InputDirectory.Click += new System.EventHandler(this.InputDirectory_Click);
             // 
             // labelControl1
             // 
@@ -267,6 +278,7 @@ namespace Swift_Toolkit
             this.OutputDirectory.Size = new System.Drawing.Size(56, 22);
             this.OutputDirectory.TabIndex = 78;
             this.OutputDirectory.Text = ". . .";
+            this.OutputDirectory.Click += new System.EventHandler(this.OutputDirectory_Click);
             // 
             // labelControl2
             // 

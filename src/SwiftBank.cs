@@ -24,9 +24,12 @@ namespace SwiftToolkit
         /// </summary>
         private static T OnControlThread<T>(Control control, Func<T> function)
         {
-            if (control.InvokeRequired)
+            // Mono asks the control's own handle, which a control hidden since its form opened lacks
+            // (it would be made on this thread); its form's handle answers for it.
+            Control owner = control.FindForm() ?? control;
+            if (owner.InvokeRequired)
             {
-                return (T)control.Invoke(function);
+                return (T)owner.Invoke(function);
             }
             return function();
         }

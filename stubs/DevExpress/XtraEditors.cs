@@ -358,7 +358,7 @@ namespace DevExpress.XtraEditors
     /// <summary>
     /// A list of steps, one label each; the steps up to the selected one are shown done, the selected one in bold.
     /// </summary>
-    public class StepProgressBar : FlowLayoutPanel
+    public class StepProgressBar : FlowLayoutPanel, ISupportInitialize
     {
         private readonly System.Collections.Generic.List<StepProgressBarItem> items = new System.Collections.Generic.List<StepProgressBarItem>();
         private int selectedItemIndex = -1;
@@ -394,6 +394,14 @@ namespace DevExpress.XtraEditors
                     items[i].Label.Font = new Font(Font, i == value ? FontStyle.Bold : FontStyle.Regular);
                 }
             }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         internal void AddItem(StepProgressBarItem item)

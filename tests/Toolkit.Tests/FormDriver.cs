@@ -55,6 +55,7 @@ namespace Toolkit.Tests
             Messages.Clear();
             Button run = Find<Button>(form, name);
             bool disabled = false;
+            run.EnabledChanged += (sender, e) => disabled |= !run.Enabled;
             Stopwatch watch = Stopwatch.StartNew();
             using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
             {
@@ -64,7 +65,6 @@ namespace Toolkit.Tests
                 while (true)
                 {
                     Pump(50);
-                    disabled |= !run.Enabled;
                     if (run.Enabled && (disabled || Messages.Count > 0))
                     {
                         Pump(300);

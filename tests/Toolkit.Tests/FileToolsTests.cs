@@ -1,0 +1,170 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using Xunit;
+
+namespace Toolkit.Tests
+{
+    public class FileToolsTests
+    {
+        private static void WritePdf(string path, int pages)
+        {
+            using (FileStream stream = File.Create(path))
+            {
+                Document document = new Document();
+                PdfWriter.GetInstance(document, stream);
+                document.Open();
+                for (int i = 1; i <= pages; i++)
+                {
+                    document.Add(new Paragraph("Page " + i));
+                    document.NewPage();
+                }
+                document.Close();
+            }
+        }
+
+        private static string[] Files(string folder)
+        {
+            return Directory.GetFiles(folder, "*", SearchOption.AllDirectories)
+                .Select(file => file.Substring(folder.Length + 1)).OrderBy(file => file, System.StringComparer.Ordinal).ToArray();
+        }
+
+        [Fact]
+        public void AssignDocumentIDsNumbersByPdfPagesAndPreviewsTheRange()
+        {
+            string input = FormDriver.NewFolder();
+            string output = FormDriver.NewFolder();
+            WritePdf(Path.Combine(input, "a.pdf"), 3);
+            Directory.CreateDirectory(Path.Combine(input, "sub"));
+            WritePdf(Path.Combine(input, "sub", "b.pdf"), 2);
+            FormDriver.WriteFile(input, "c.txt", "c");
+            Form form = FormDriver.OpenTool("Assign_Document_IDs");
+            FormDriver.SetText(form, "InputPath", input);
+            FormDriver.SetText(form, "OutputPath", output);
+            FormDriver.Find<Button>(form, "simpleButton1").PerformClick();
+            Assert.Equal("ABC.5000.0001.0001 - ABC.9999.9999.9999", FormDriver.Find<Control>(form, "Preview").Text);
+            FormDriver.Find<ComboBox>(form, "AssignIDFormat").SelectedIndex = 3;
+
+            FormDriver.Click(form);
+
+            Dictionary<string, int> pages = new Dictionary<string, int> { { "a.pdf", 3 }, { "b.pdf", 2 }, { "c.txt", 0 } };
+            List<string[]> rows = FormDriver.ReadCsv(Path.Combine(output, "Asign Document IDs.csv"));
+            Assert.Equal(4, rows.Count);
+            int page = 1;
+            foreach (string[] row in rows.Skip(1))
+            {
+                Assert.Equal("ABC." + page.ToString("D4"), row[2]);
+                Assert.True(File.Exists(Path.Combine(output, row[3])));
+                page += pages[row[0]];
+            }
+            form.Close();
+        }
+
+        [Fact]
+        public void DeduplicationSplitsOriginalsFromDuplicates()
+        {
+            string input = FormDriver.NewFolder();
+            string output = FormDriver.NewFolder();
+            FormDriver.WriteFile(input, "a.txt", "same");
+            FormDriver.WriteFile(input, "sub/b.txt", "same");
+            FormDriver.WriteFile(input, "sub/c.txt", "other");
+            Form form = FormDriver.OpenTool("Deduplication");
+            FormDriver.SetText(form, "InputPath", input);
+            FormDriver.SetText(form, "OutputPath", output);
+
+            FormDriver.Click(form);
+
+            Assert.Equal(2, Files(Path.Combine(output, "Originals")).Length);
+            Assert.Single(Files(Path.Combine(output, "Duplicates")));
+            List<string[]> rows = FormDriver.ReadCsv(Path.Combine(output, "Results.csv"));
+            Assert.Equal(new[] { "Original", "Original", "Duplicate" }, rows.Skip(1).Select(r => r[2]).OrderByDescending(r => r));
+            form.Close();
+        }
+
+        [Fact]
+        public void DeleteByFileNameDeletesFilesNamedByAnyTerm()
+        {
+            string input = FormDriver.NewFolder();
+            FormDriver.WriteFile(input, "keep.txt", "k");
+            FormDriver.WriteFile(input, "old_a.txt", "a");
+            FormDriver.WriteFile(input, "sub/draft_b.doc", "b");
+            Form form = FormDriver.OpenTool("Delete_By_File_Name");
+            FormDriver.SetText(form, "InputPath", input);
+            FormDriver.SetText(form, "NameList", "old\r\ndraft");
+
+            FormDriver.Click(form);
+
+            Assert.Equal(new[] { "Delete By File Name.csv", "keep.txt" }, Files(input));
+            Assert.Equal(3, FormDriver.ReadCsv(Path.Combine(input, "Delete By File Name.csv")).Count);
+            form.Close();
+        }
+
+        [Fact]
+        public void FlattenFolderStructureSkipsClashesUnlessRenameIsTicked()
+        {
+            string input = FormDriver.NewFolder();
+            FormDriver.WriteFile(input, "a.txt", "top");
+            FormDriver.WriteFile(input, "sub/a.txt", "sub");
+            FormDriver.WriteFile(input, "sub/deep/b.txt", "b");
+            Form form = FormDriver.OpenTool("Flatten_Folder_Structure");
+            FormDriver.SetText(form, "InputPath", input);
+            FormDriver.Find<CheckBox>(form, "RenameFilesBox").Checked = false;
+
+            FormDriver.Click(form);
+
+            Assert.Equal("Process completed with 1 error(s).", FormDriver.Messages.Single());
+            Assert.Equal(new[] { "a.txt", "b.txt", Path.Combine("sub", "a.txt") }, Files(input));
+            FormDriver.Find<CheckBox>(form, "RenameFilesBox").Checked = true;
+
+            FormDriver.Click(form);
+
+            Assert.Equal(new[] { "a.txt", "a_(1).txt", "b.txt" }, Files(input));
+            Assert.Equal("sub", File.ReadAllText(Path.Combine(input, "a_(1).txt")));
+            form.Close();
+        }
+
+        [Fact]
+        public void OrganiseFilesMovesFilesIntoCategoryFolders()
+        {
+            string input = FormDriver.NewFolder();
+            foreach (string name in new[] { "a.docx", "b.xlsx", "c.pdf", "d.PNG", "e.accdb", "f.xyz", "sub/a.docx" })
+            {
+                FormDriver.WriteFile(input, name, name);
+            }
+            Form form = FormDriver.OpenTool("Organise_Files");
+            FormDriver.SetText(form, "InputPath", input);
+
+            FormDriver.Click(form);
+
+            string[] expected = { "Image/d.PNG", "Microsoft Access/e.accdb", "Microsoft Excel/b.xlsx", "Microsoft Word/a.docx",
+                "Microsoft Word/a_(1).docx", "Miscellaneous/f.xyz", "Organise Files.csv", "PDF Document/c.pdf" };
+            Assert.Equal(expected.Select(e => e.Replace('/', Path.DirectorySeparatorChar)), Files(input));
+            Assert.Equal(8, FormDriver.ReadCsv(Path.Combine(input, "Organise Files.csv")).Count);
+            form.Close();
+        }
+
+        [Fact]
+        public void RenameFilesCopiesEachListedFileUnderItsNewName()
+        {
+            string input = FormDriver.NewFolder();
+            string output = FormDriver.NewFolder();
+            FormDriver.WriteFile(input, "a.txt", "a");
+            FormDriver.WriteFile(input, "sub/b.txt", "b");
+            Form form = FormDriver.OpenTool("Rename_Files");
+            FormDriver.SetText(form, "InputPath", input);
+            FormDriver.SetText(form, "OutputPath", output);
+            FormDriver.SetText(form, "NameList", "a.txt|one.txt\r\nsub\\b.txt|two.txt\r\nmissing.txt|three.txt");
+
+            FormDriver.Click(form);
+
+            Assert.Equal(new[] { "Rename Files.csv", "one.txt", "two.txt" }, Files(output));
+            Assert.Equal("b", File.ReadAllText(Path.Combine(output, "two.txt")));
+            List<string[]> rows = FormDriver.ReadCsv(Path.Combine(output, "Rename Files.csv"));
+            Assert.Equal(new[] { "", "", "missing.txt" }, rows.Skip(1).Select(r => r[4] == "" ? "" : r[0]));
+            form.Close();
+        }
+    }
+}
