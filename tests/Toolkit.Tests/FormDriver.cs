@@ -68,7 +68,6 @@ namespace Toolkit.Tests
                 while (true)
                 {
                     Pump(50);
-                    disabled |= !run.Enabled;
                     if (run.Enabled && (disabled || Messages.Count > 0))
                     {
                         Pump(300);
