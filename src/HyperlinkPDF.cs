@@ -3,12 +3,15 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Utils.Animation;
 using DevExpress.XtraWaitForm;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Parsing;
 
 namespace Swift_Toolkit
 {
@@ -63,9 +66,8 @@ namespace Swift_Toolkit
                 // becomes one row in Start.
                 documentsArray = Directory.GetFiles(outputPath, "*.*",
                                            SearchOption.AllDirectories);
-                // "*.doc*" matches .doc, .docx and any other extension beginning with "doc". Only
-                // the top folder is searched.
-                pdfArray = Directory.GetFiles(inputPath, "*.doc*",
+                // Only the top folder is searched.
+                pdfArray = Directory.GetFiles(inputPath, "*.pdf",
                                           SearchOption.TopDirectoryOnly);
 
                 // Start runs inside the try, so its exceptions also reach the catch below.
@@ -118,6 +120,61 @@ namespace Swift_Toolkit
             outputTable.Columns.Add("File");
             outputTable.Columns.Add("Hyperlink");
 
+            foreach (string pdf in pdfArray)
+            {
+                SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Reading PDF Documents", Path.GetFileName(pdf), true);
+
+                PdfLoadedDocument document = new PdfLoadedDocument(pdf);
+                PdfReader reader = new PdfReader(File.ReadAllBytes(pdf));
+                MemoryStream output = new MemoryStream();
+                PdfStamper stamper = new PdfStamper(reader, output);
+                int pageNumber = 1;
+
+                foreach (PdfLoadedPage page in document.Pages)
+                {
+                    TextLines textLines = new TextLines();
+                    page.ExtractText(out textLines);
+                    // Bounds are measured down from the page's top; iTextSharp measures up from its bottom.
+                    float pageTop = reader.GetPageSize(pageNumber).Top;
+
+                    foreach (TextLine line in textLines)
+                    {
+                        for (int i = 0; i < documentsFolder.Rows.Count; i++)
+                        {
+                            string name = documentsFolder.Rows[i][0].ToString();
+                            string link = "Documents/" + name + Path.GetExtension(documentsFolder.Rows[i][1].ToString());
+
+                            // Whole words, in any case, as HyperlinkWord finds them; a name may span
+                            // several words of the line.
+                            foreach (Match match in Regex.Matches(line.Text, @"(?<!\w)" + Regex.Escape(name) + @"(?!\w)", RegexOptions.IgnoreCase))
+                            {
+                                RectangleF bounds = MatchBounds(line, match);
+                                stamper.AddAnnotation(new PdfAnnotation(stamper.Writer, bounds.Left, pageTop - bounds.Bottom, bounds.Right, pageTop - bounds.Top, new PdfAction(link, null, null, null)), pageNumber);
+
+                                Directory.CreateDirectory(inputPath + @"\Documents\");
+                                if (!File.Exists(inputPath + @"\" + link))
+                                {
+                                    File.Copy(documentsFolder.Rows[i][1].ToString(), inputPath + @"\" + link);
+                                }
+
+                                DataRow result = outputTable.NewRow();
+                                result[0] = pdf;
+                                result[1] = " - " + link;
+                                outputTable.Rows.Add(result);
+                            }
+                        }
+                    }
+                    pageNumber++;
+                }
+
+                // The PDF is read whole before it is written over in place.
+                document.Close(true);
+                stamper.Close();
+                File.WriteAllBytes(pdf, output.ToArray());
+            }
+
+            SwiftToolkit.SwiftBank.SaveAsCSV(outputTable, inputPath + @"\Swift Hyperlink.csv");
+
             // This is the success path's restore, matching the one in SetUp's catch.
             SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "", "", false);
 
@@ -126,6 +183,36 @@ namespace Swift_Toolkit
             SwiftToolkit.SwiftBank.UIChange(InputDirectory, true);
             SwiftToolkit.SwiftBank.UIChange(DocumentsPath, true);
             SwiftToolkit.SwiftBank.UIChange(OutputDirectory, true);
+        }
+
+        /// <summary>
+        /// The bounds of the line's words that the match touches; the line's text is its words
+        /// joined by single spaces.
+        /// </summary>
+        private static RectangleF MatchBounds(TextLine line, Match match)
+        {
+            RectangleF bounds = RectangleF.Empty;
+            int start = 0;
+
+            foreach (TextWord word in line.WordCollection)
+            {
+                if (start < match.Index + match.Length && match.Index < start + word.Text.Length)
+                {
+                    bounds = bounds.IsEmpty ? word.Bounds : RectangleF.Union(bounds, word.Bounds);
+                }
+                start += word.Text.Length + 1;
+            }
+            return bounds;
+        }
+
+        private void InputDirectory_Click(object sender, EventArgs e)
+        {
+            SwiftToolkit.SwiftBank.OpenFolderBrowser(InputPath);
+        }
+
+        private void OutputDirectory_Click(object sender, EventArgs e)
+        {
+            SwiftToolkit.SwiftBank.OpenFolderBrowser(DocumentsPath);
         }
 
         #endregion
@@ -186,6 +273,7 @@ namespace Swift_Toolkit
             this.OutputDirectory.Size = new System.Drawing.Size(56, 22);
             this.OutputDirectory.TabIndex = 81;
             this.OutputDirectory.Text = ". . .";
+            this.OutputDirectory.Click += new System.EventHandler(this.OutputDirectory_Click);
             // 
             // InputDirectory
             // 
@@ -195,6 +283,7 @@ namespace Swift_Toolkit
             this.InputDirectory.Size = new System.Drawing.Size(56, 22);
             this.InputDirectory.TabIndex = 80;
             this.InputDirectory.Text = ". . .";
+            this.InputDirectory.Click += new System.EventHandler(this.InputDirectory_Click);
             // 
             // Run
             // 

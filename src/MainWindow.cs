@@ -22,6 +22,8 @@ namespace Swift_Toolkit
             AddTool("Copy_Into_Discovery_Folder_Structure", () => new Copy_Into_Discovery_Folder_Structure());
             AddTool("Assign_Document_IDs", () => new Assign_Document_IDs());
             AddTool("RoboCopy", () => new RoboCopy());
+            AddTool("SplitByBookmarks", () => new SplitByBookmarks());
+            AddTool("HyperlinkPDF", () => new HyperlinkPDF());
             Controls.Add(toolPanel);
         }
 

@@ -55,6 +55,8 @@ namespace Toolkit.Tests
             Messages.Clear();
             Button run = Find<Button>(form, name);
             bool disabled = false;
+            // A quick run may disable and enable the button between two looks at it.
+            run.EnabledChanged += (sender, e) => disabled |= !run.Enabled;
             Stopwatch watch = Stopwatch.StartNew();
             using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
             {
