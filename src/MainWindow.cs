@@ -39,6 +39,8 @@ namespace Swift_Toolkit
             AddTool("Flatten_Folder_Structure", () => new Flatten_Folder_Structure());
             AddTool("Organise_Files", () => new Organise_Files());
             AddTool("Rename_Files", () => new Rename_Files());
+            AddTool("SplitByBookmarks", () => new SplitByBookmarks());
+            AddTool("HyperlinkPDF", () => new HyperlinkPDF());
             Controls.Add(toolPanel);
         }
 
