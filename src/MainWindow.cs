@@ -34,6 +34,13 @@ namespace Swift_Toolkit
             AddTool("Word_Find_and_Format", () => new Word_Find_and_Format());
             AddTool("Word_Find_and_Replace", () => new Word_Find_and_Replace());
             AddTool("Word_Extract_Table", () => new Word_Extract_Table());
+            AddTool("Deduplication", () => new Deduplication());
+            AddTool("Delete_By_File_Name", () => new Delete_By_File_Name());
+            AddTool("Flatten_Folder_Structure", () => new Flatten_Folder_Structure());
+            AddTool("Organise_Files", () => new Organise_Files());
+            AddTool("Rename_Files", () => new Rename_Files());
+            AddTool("SplitByBookmarks", () => new SplitByBookmarks());
+            AddTool("HyperlinkPDF", () => new HyperlinkPDF());
             Controls.Add(toolPanel);
         }
 
