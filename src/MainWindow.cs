@@ -41,6 +41,7 @@ namespace Swift_Toolkit
             AddTool("Rename_Files", () => new Rename_Files());
             AddTool("SplitByBookmarks", () => new SplitByBookmarks());
             AddTool("HyperlinkPDF", () => new HyperlinkPDF());
+            AddTool("Regex_Search", () => new Regex_Search());
             Controls.Add(toolPanel);
         }
 
