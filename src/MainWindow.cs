@@ -21,6 +21,7 @@ namespace Swift_Toolkit
             AddTool("Copy_By_Folder_Path", () => new Copy_By_Folder_Path());
             AddTool("Copy_Into_Discovery_Folder_Structure", () => new Copy_Into_Discovery_Folder_Structure());
             AddTool("Assign_Document_IDs", () => new Assign_Document_IDs());
+            AddTool("OCR_PDFs", () => new OCR_PDFs());
             Controls.Add(toolPanel);
         }
 

@@ -48,6 +48,7 @@ namespace Swift_Toolkit
             this.OutputDirectory.Size = new System.Drawing.Size(56, 22);
             this.OutputDirectory.TabIndex = 54;
             this.OutputDirectory.Text = ". . .";
+            this.OutputDirectory.Click += new System.EventHandler(this.OutputDirectory_Click);
             // 
             // InputDirectory
             // 
@@ -57,6 +58,7 @@ namespace Swift_Toolkit
             this.InputDirectory.Size = new System.Drawing.Size(56, 22);
             this.InputDirectory.TabIndex = 53;
             this.InputDirectory.Text = ". . .";
+            this.InputDirectory.Click += new System.EventHandler(this.InputDirectory_Click);
             // 
             // labelControl2
             // 

@@ -15,6 +15,16 @@ namespace Swift_Toolkit
             InitializeComponent();
         }
 
+        private void InputDirectory_Click(object sender, EventArgs e)
+        {
+            SwiftToolkit.SwiftBank.OpenFolderBrowser(InputPath);
+        }
+
+        private void OutputDirectory_Click(object sender, EventArgs e)
+        {
+            SwiftToolkit.SwiftBank.OpenFolderBrowser(OutputPath);
+        }
+
         private void Run_Click(object sender, EventArgs e)
         {
             bool pathValidity = SwiftToolkit.SwiftBank.CheckIfPathIsValid(InputPath);
@@ -85,9 +95,7 @@ namespace Swift_Toolkit
                 row[0] = Path.GetFileName(file);
                 row[1] = file;
 
-                // The spinner visibility flag is false here while the OCR is running, unlike the
-                // "Setting Up" and "Finishing" calls.
-                SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "OCR In Progress", Path.GetFileName(file), false);
+                SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "OCR In Progress", Path.GetFileName(file), true);
 
                 try
                 {

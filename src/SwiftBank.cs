@@ -221,5 +221,53 @@ namespace SwiftToolkit
             }
         }
         #endregion
+
+        #region OCR
+        /// <summary>
+        /// Writes a searchable copy of the PDF at CalculateOutputFilePath(outputRoot, inputRoot, file):
+        /// pdftoppm renders its pages, and tesseract lays the recognised English text over each page image.
+        /// Throws when either program fails.
+        /// </summary>
+        public static void OCRPDF(string inputRoot, string outputRoot, string file)
+        {
+            string outputFile = CalculateOutputFilePath(outputRoot, inputRoot, file);
+            string workFolder = Path.Combine(Path.GetTempPath(), "ocr-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(workFolder);
+            try
+            {
+                RunProgram("pdftoppm", "-r", "300", "-png", file, Path.Combine(workFolder, "page"));
+                string pageList = Path.Combine(workFolder, "pages.txt");
+                File.WriteAllLines(pageList, Directory.GetFiles(workFolder, "page*.png").OrderBy(page => page));
+                RunProgram("tesseract", pageList, Path.Combine(workFolder, "searchable"), "-l", "eng", "--dpi", "300", "pdf");
+                File.Copy(Path.Combine(workFolder, "searchable.pdf"), outputFile, true);
+            }
+            finally
+            {
+                Directory.Delete(workFolder, true);
+            }
+        }
+
+        /// <summary>
+        /// Runs the program with the arguments and waits for it; throws with its error output when it fails.
+        /// </summary>
+        private static void RunProgram(string program, params string[] arguments)
+        {
+            ProcessStartInfo startInfo = new ProcessStartInfo(program, string.Join(" ", arguments.Select(argument => "\"" + argument.Replace("\"", "\\\"") + "\"")))
+            {
+                UseShellExecute = false,
+                RedirectStandardError = true,
+                CreateNoWindow = true
+            };
+            using (Process process = Process.Start(startInfo))
+            {
+                string errors = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                if (process.ExitCode != 0)
+                {
+                    throw new Exception(program + " failed (exit code " + process.ExitCode + "): " + errors.Trim().Replace("\n", "; "));
+                }
+            }
+        }
+        #endregion
     }
 }
