@@ -20,13 +20,15 @@ namespace SwiftToolkit
     {
         #region Controls
         /// <summary>
-        /// Runs the function on the control's thread and returns its result.
+        /// Runs the function on the thread of the control's window and returns its result. (A control
+        /// still hidden has no handle of its own, and Mono would create one on the calling thread.)
         /// </summary>
         private static T OnControlThread<T>(Control control, Func<T> function)
         {
-            if (control.InvokeRequired)
+            Control window = control.TopLevelControl ?? control;
+            if (window.InvokeRequired)
             {
-                return (T)control.Invoke(function);
+                return (T)window.Invoke(function);
             }
             return function();
         }

@@ -55,6 +55,8 @@ namespace Toolkit.Tests
             Messages.Clear();
             Button run = Find<Button>(form, name);
             bool disabled = false;
+            EventHandler noteDisabled = (sender, e) => disabled |= !run.Enabled;
+            run.EnabledChanged += noteDisabled;
             Stopwatch watch = Stopwatch.StartNew();
             using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
             {
@@ -79,6 +81,7 @@ namespace Toolkit.Tests
                     }
                 }
             }
+            run.EnabledChanged -= noteDisabled;
         }
 
         public static void Pump(int milliseconds)
