@@ -22,6 +22,7 @@ namespace Swift_Toolkit
             AddTool("Copy_Into_Discovery_Folder_Structure", () => new Copy_Into_Discovery_Folder_Structure());
             AddTool("Assign_Document_IDs", () => new Assign_Document_IDs());
             AddTool("OCR_PDFs", () => new OCR_PDFs());
+            AddTool("Create_Placeholders", () => new Create_Placeholders());
             Controls.Add(toolPanel);
         }
 

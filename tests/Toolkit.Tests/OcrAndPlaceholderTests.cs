@@ -34,6 +34,44 @@ namespace Toolkit.Tests
             form.Close();
         }
 
+        [Fact]
+        public void CreatePlaceholdersWritesAPdfBesideEachNativeAndDeletesNativesWhenTicked()
+        {
+            string filtered = FormDriver.NewFolder();
+            FormDriver.WriteFile(filtered, "kept.docx", "d");
+            FormDriver.WriteFile(filtered, "sub/book.xlsx", "x");
+            string all = FormDriver.NewFolder();
+            FormDriver.WriteFile(all, "letter.docx", "d");
+            FormDriver.WriteFile(all, "sub/book.xlsx", "x");
+            FormDriver.WriteFile(all, "sub/deeper/mail.msg", "m");
+            Form form = FormDriver.OpenTool("Create_Placeholders");
+            FormDriver.SetText(form, "InputPath", filtered);
+            FormDriver.SetText(form, "ExtensionFilter", "*.docx");
+            FormDriver.Find<CheckBox>(form, "DeleteNatives").Checked = false;
+
+            FormDriver.Click(form);
+
+            Assert.True(File.Exists(Path.Combine(filtered, "kept.docx")));
+            Assert.False(File.Exists(Path.Combine(filtered, "sub", "book.pdf")));
+            Assert.Equal(2, FormDriver.ReadCsv(Path.Combine(filtered, "Create Placeholders.csv")).Count);
+            Assert.Equal(new[] { "kept.docx", "Document", "could" }, PdfWords(Path.Combine(filtered, "kept.pdf")).Take(3));
+            iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(Path.Combine(filtered, "kept.pdf"));
+            Assert.Equal(1, reader.NumberOfPages);
+            Assert.Equal(iTextSharp.text.PageSize.A4.Height, reader.GetPageSize(1).Height);
+            reader.Close();
+
+            FormDriver.SetText(form, "InputPath", all);
+            FormDriver.SetText(form, "ExtensionFilter", "*.*");
+            FormDriver.Find<CheckBox>(form, "DeleteNatives").Checked = true;
+
+            FormDriver.Click(form);
+
+            Assert.Equal(new[] { "book.pdf", "letter.pdf", "mail.pdf" }, Directory.GetFiles(all, "*", SearchOption.AllDirectories)
+                .Select(Path.GetFileName).Where(name => name != "Create Placeholders.csv").OrderBy(name => name));
+            Assert.Equal(4, FormDriver.ReadCsv(Path.Combine(all, "Create Placeholders.csv")).Count);
+            form.Close();
+        }
+
         /// <summary>
         /// A PDF whose only page is a picture of the words, as a scanner makes it.
         /// </summary>
