@@ -42,6 +42,8 @@ namespace Swift_Toolkit
             AddTool("SplitByBookmarks", () => new SplitByBookmarks());
             AddTool("HyperlinkPDF", () => new HyperlinkPDF());
             AddTool("Regex_Search", () => new Regex_Search());
+            AddTool("OCR_PDFs", () => new OCR_PDFs());
+            AddTool("Create_Placeholders", () => new Create_Placeholders());
             Controls.Add(toolPanel);
         }
 

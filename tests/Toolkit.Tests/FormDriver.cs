@@ -55,15 +55,14 @@ namespace Toolkit.Tests
             Messages.Clear();
             Button run = Find<Button>(form, name);
             bool disabled = false;
-            // A quick run can disable and enable the button within one pump.
-            run.EnabledChanged += (sender, e) => disabled |= !run.Enabled;
+            // A quick run may disable and enable the button between two looks at it.
+            EventHandler noteDisabled = (sender, e) => disabled |= !run.Enabled;
+            run.EnabledChanged += noteDisabled;
             Stopwatch watch = Stopwatch.StartNew();
             using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 closer.Tick += (sender, e) => CloseMessageBoxes();
                 closer.Start();
-                // A quick run may disable and enable the button again within one pump.
-                run.EnabledChanged += (sender, e) => disabled |= !run.Enabled;
                 run.PerformClick();
                 while (true)
                 {
@@ -82,6 +81,7 @@ namespace Toolkit.Tests
                     }
                 }
             }
+            run.EnabledChanged -= noteDisabled;
         }
 
         public static void Pump(int milliseconds)
