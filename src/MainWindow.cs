@@ -34,6 +34,8 @@ namespace Swift_Toolkit
             AddTool("Word_Find_and_Format", () => new Word_Find_and_Format());
             AddTool("Word_Find_and_Replace", () => new Word_Find_and_Replace());
             AddTool("Word_Extract_Table", () => new Word_Extract_Table());
+            AddTool("ExtractText", () => new ExtractText());
+            AddTool("Extract_Attachments", () => new Extract_Attachments());
             Controls.Add(toolPanel);
         }
 

@@ -371,5 +371,151 @@ namespace SwiftToolkit
             }
         }
         #endregion
+
+        #region Text Extraction
+        /// <summary>
+        /// The document's text, each paragraph on its own line.
+        /// </summary>
+        public static string GetTextFromWord(string path)
+        {
+            Syncfusion.DocIO.DLS.WordDocument document = new Syncfusion.DocIO.DLS.WordDocument(path);
+            try
+            {
+                return document.GetText();
+            }
+            finally
+            {
+                document.Close();
+            }
+        }
+
+        /// <summary>
+        /// One table for each worksheet, named after it, holding the text of its used range's cells.
+        /// </summary>
+        public static DataTable[] ExcelToDataTable(string path)
+        {
+            using (Syncfusion.XlsIO.ExcelEngine excelEngine = new Syncfusion.XlsIO.ExcelEngine())
+            {
+                return excelEngine.Excel.Workbooks.Open(path).Worksheets.Select(worksheet =>
+                {
+                    DataTable table = new DataTable(worksheet.Name);
+                    Syncfusion.XlsIO.IRange used = worksheet.UsedRange;
+                    foreach (Syncfusion.XlsIO.IRange cell in worksheet.UsedCells)
+                    {
+                        while (table.Columns.Count <= cell.Column - used.Column)
+                        {
+                            table.Columns.Add();
+                        }
+                        while (table.Rows.Count <= cell.Row - used.Row)
+                        {
+                            table.Rows.Add(table.NewRow());
+                        }
+                        table.Rows[cell.Row - used.Row][cell.Column - used.Column] = cell.Text;
+                    }
+                    return table;
+                }).ToArray();
+            }
+        }
+
+        /// <summary>
+        /// The e-mail's (.msg or .eml) sender, recipients, date and subject lines, a blank line,
+        /// then its body as text (an HTML-only body without its tags).
+        /// </summary>
+        public static StringBuilder GetTextFromEmail(string path)
+        {
+            StringBuilder text = new StringBuilder();
+            if (Path.GetExtension(path).ToLower() == ".msg")
+            {
+                using (MsgReader.Outlook.Storage.Message message = new MsgReader.Outlook.Storage.Message(path))
+                {
+                    text.AppendLine("From: " + message.GetEmailSender(false, false));
+                    text.AppendLine("To: " + message.GetEmailRecipients(MsgReader.Outlook.RecipientType.To, false, false));
+                    text.AppendLine("Cc: " + message.GetEmailRecipients(MsgReader.Outlook.RecipientType.Cc, false, false));
+                    text.AppendLine("Sent: " + message.SentOn);
+                    text.AppendLine("Subject: " + message.Subject);
+                    text.AppendLine();
+                    text.Append(message.BodyText ?? HtmlToText(message.BodyHtml));
+                }
+                return text;
+            }
+            MsgReader.Mime.Message email = MsgReader.Mime.Message.Load(new FileInfo(path));
+            text.AppendLine("From: " + email.Headers.From);
+            text.AppendLine("To: " + string.Join("; ", email.Headers.To));
+            text.AppendLine("Cc: " + string.Join("; ", email.Headers.Cc));
+            text.AppendLine("Sent: " + email.Headers.DateSent.ToLocalTime());
+            text.AppendLine("Subject: " + email.Headers.Subject);
+            text.AppendLine();
+            text.Append(email.TextBody?.GetBodyAsText() ?? HtmlToText(email.HtmlBody?.GetBodyAsText()));
+            return text;
+        }
+
+        /// <summary>
+        /// Saves each attachment of at least kbMinimum KB beside the e-mail, named by the profile
+        /// ("Email Name_Attachment Name", "Email Name_0001" or "Attachment Name"), and fills the
+        /// row: the attachments' names and output paths, joined, and the e-mail's name and path.
+        /// An e-mail that cannot be read gets the error as its output path.
+        /// </summary>
+        public static void ExtractAttachmentFromEmail(string emailPath, string namingProfile, int kbMinimum, DataRow row)
+        {
+            row[2] = Path.GetFileName(emailPath);
+            row[3] = emailPath;
+            try
+            {
+                string emailName = Path.GetFileNameWithoutExtension(emailPath);
+                int number = 0;
+                var names = new System.Collections.Generic.List<string>();
+                var outputs = new System.Collections.Generic.List<string>();
+                foreach (var attachment in EmailAttachments(emailPath).Where(a => a.Data.Length >= kbMinimum * 1024L))
+                {
+                    number++;
+                    string outputName = namingProfile == "Email Name_0001" ? emailName + "_" + number.ToString("D4") + Path.GetExtension(attachment.Name)
+                        : namingProfile == "Attachment Name" ? attachment.Name : emailName + "_" + attachment.Name;
+                    string output = Path.Combine(Path.GetDirectoryName(emailPath), outputName);
+                    File.WriteAllBytes(output, attachment.Data);
+                    names.Add(attachment.Name);
+                    outputs.Add(output);
+                }
+                row[0] = string.Join("; ", names);
+                row[1] = string.Join("; ", outputs);
+            }
+            catch (Exception ex)
+            {
+                row[1] = "Error - " + ex.Message;
+            }
+        }
+
+        /// <summary>
+        /// The names and contents of the e-mail's attachments (an attached e-mail as a .msg file).
+        /// </summary>
+        private static (string Name, byte[] Data)[] EmailAttachments(string path)
+        {
+            if (Path.GetExtension(path).ToLower() != ".msg")
+            {
+                return MsgReader.Mime.Message.Load(new FileInfo(path)).Attachments.Select(part => (part.FileName, part.Body)).ToArray();
+            }
+            using (MsgReader.Outlook.Storage.Message message = new MsgReader.Outlook.Storage.Message(path))
+            {
+                return message.Attachments.Select(item =>
+                {
+                    if (item is MsgReader.Outlook.Storage.Attachment attachment)
+                    {
+                        return (attachment.FileName, attachment.Data);
+                    }
+                    MsgReader.Outlook.Storage.Message attached = (MsgReader.Outlook.Storage.Message)item;
+                    MemoryStream data = new MemoryStream();
+                    attached.Save(data);
+                    return (attached.FileName, data.ToArray());
+                }).ToArray();
+            }
+        }
+
+        /// <summary>
+        /// The HTML's text: tags dropped, entities decoded; empty for null.
+        /// </summary>
+        private static string HtmlToText(string html)
+        {
+            return System.Net.WebUtility.HtmlDecode(Regex.Replace(html ?? "", "<(style|script)[^>]*>.*?</\\1>|<[^>]+>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase));
+        }
+        #endregion
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for Syncfusion.DocIO.DLS.WordDocument (open, search, replace, save .docx files): DocumentFormat.OpenXml does the work.
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -53,6 +54,14 @@ namespace Syncfusion.DocIO.DLS
                 sections.Add(new WSection(items));
                 return sections;
             }
+        }
+
+        /// <summary>
+        /// The text of the document's paragraphs, those in tables too, in order, each ending a line.
+        /// </summary>
+        public string GetText()
+        {
+            return string.Concat(Body.Descendants<Paragraph>().Select(paragraph => new WParagraph(this, paragraph).Text + Environment.NewLine));
         }
 
         public TextSelection[] FindAll(string given, bool caseSensitive, bool wholeWord)
