@@ -374,6 +374,23 @@ namespace SwiftToolkit
 
         #region Text Extraction
         /// <summary>
+        /// The text of every page, in order, the pages that have text on lines of their own; empty
+        /// when no page has text.
+        /// </summary>
+        public static string GetTextFromPDF(string path)
+        {
+            Syncfusion.Pdf.Parsing.PdfLoadedDocument document = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(path);
+            try
+            {
+                return string.Join(Environment.NewLine, document.Pages.Select(page => page.ExtractText(out Syncfusion.Pdf.TextLines textLines)).Where(text => text.Length > 0));
+            }
+            finally
+            {
+                document.Close(true);
+            }
+        }
+
+        /// <summary>
         /// The document's text, each paragraph on its own line.
         /// </summary>
         public static string GetTextFromWord(string path)

@@ -84,7 +84,7 @@ namespace Toolkit.Tests
 
             Assert.Equal(Enumerable.Repeat("Success.", 6), Results(input, "Extract Text.csv"));
             Func<string, string> text = name => File.ReadAllText(Path.Combine(input, name + ".txt")).Replace("\r\n", "\n");
-            Assert.Matches("Page one\\s+Page two", text("sub/report"));
+            Assert.Equal("Page one\nPage two", text("sub/report"));
             Assert.Equal("Dear Bob\nRegards\n", text("sub/letter"));
             Assert.Equal("Name Age\n42\n", text("book"));
             Assert.Equal("a,b\n1,2\n", text("list"));
