@@ -44,6 +44,8 @@ namespace Swift_Toolkit
             AddTool("Regex_Search", () => new Regex_Search());
             AddTool("OCR_PDFs", () => new OCR_PDFs());
             AddTool("Create_Placeholders", () => new Create_Placeholders());
+            AddTool("ExtractText", () => new ExtractText());
+            AddTool("Extract_Attachments", () => new Extract_Attachments());
             Controls.Add(toolPanel);
         }
 
