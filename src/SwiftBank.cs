@@ -196,6 +196,12 @@ namespace SwiftToolkit
         /// </summary>
         public static void OpenCSV(string path)
         {
+            // Mono's shell execute opens no documents: on Linux the desktop's opener is xdg-open.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + path + "\"");
+                return;
+            }
             Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
         }
 
