@@ -8,26 +8,19 @@ namespace DevExpress.XtraEditors.Controls
 {
     public enum ButtonPredefines
     {
-        Glyph,
-        Combo,
-        Ellipsis
+        Combo
     }
 
     public enum TextEditStyles
     {
-        Standard,
-        DisableTextEditor,
-        HideTextEditor
+        DisableTextEditor
     }
 
     public class EditorButton
     {
         public EditorButton(ButtonPredefines kind)
         {
-            Kind = kind;
         }
-
-        public ButtonPredefines Kind { get; }
     }
 
     public class EditorButtonCollection : List<EditorButton>
@@ -43,17 +36,14 @@ namespace DevExpress.XtraEditors.Controls
 
         public CheckedListBoxItem(object value, string description)
         {
-            Value = value;
             Description = description;
         }
 
-        public object Value { get; set; }
-        public string Description { get; set; }
+        public string Description { get; }
 
         public CheckState CheckState
         {
             get { return Owner == null ? CheckState.Unchecked : Owner.GetItemCheckState(Owner.Items.IndexOf(this)); }
-            set { Owner?.SetItemCheckState(Owner.Items.IndexOf(this), value); }
         }
 
         public override string ToString()
@@ -67,11 +57,11 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class MaskSettings
     {
-        public Dictionary<string, object> Values { get; } = new Dictionary<string, object>();
+        private readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
         public void Set(string name, object value)
         {
-            Values[name] = value;
+            values[name] = value;
         }
     }
 

@@ -6,25 +6,17 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean
     {
-        True,
-        False,
-        Default
+        False
     }
 
     public enum HorzAlignment
     {
-        Default,
-        Near,
-        Center,
-        Far
+        Center
     }
 
     public enum VertAlignment
     {
-        Default,
-        Top,
-        Center,
-        Bottom
+        Center
     }
 
     public class AppearanceOptions
@@ -52,12 +44,11 @@ namespace DevExpress.Utils
 namespace DevExpress.Utils.Svg
 {
     /// <summary>
-    /// An SVG image kept as its markup; a resource entry of this type is read from its text.
+    /// An SVG image, not drawn; a resource entry of this type is read from its text.
     /// </summary>
     [TypeConverter(typeof(SvgImageConverter))]
     public class SvgImage
     {
-        public string Markup { get; set; }
     }
 
     public class SvgImageConverter : TypeConverter
@@ -69,7 +60,7 @@ namespace DevExpress.Utils.Svg
 
         public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
         {
-            return value is string markup ? new SvgImage { Markup = markup } : base.ConvertFrom(context, culture, value);
+            return value is string ? new SvgImage() : base.ConvertFrom(context, culture, value);
         }
     }
 }
@@ -78,7 +69,6 @@ namespace DevExpress.Utils.Animation
 {
     public enum WaitingAnimatorType
     {
-        Default,
         Bar,
         Line,
         Donut,

@@ -11,11 +11,11 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
     /// <summary>
-    /// An editor whose value is set and read as EditValue.
+    /// An editor whose value is set as EditValue.
     /// </summary>
     public interface BaseEdit
     {
-        object EditValue { get; set; }
+        object EditValue { set; }
     }
 
     public class FormIconOptions
@@ -26,7 +26,6 @@ namespace DevExpress.XtraEditors
     public class XtraForm : Form
     {
         public FormIconOptions IconOptions { get; } = new FormIconOptions();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
     public class SimpleButton : Button
@@ -38,7 +37,6 @@ namespace DevExpress.XtraEditors
             Padding = new Padding(0, -3, 0, -3);
         }
 
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public DefaultBoolean ShowFocusRectangle { get; set; }
     }
 
@@ -64,7 +62,6 @@ namespace DevExpress.XtraEditors
 
         public object EditValue
         {
-            get { return Text; }
             set { Text = value?.ToString() ?? ""; }
         }
     }
@@ -85,7 +82,6 @@ namespace DevExpress.XtraEditors
 
         public string Caption
         {
-            get { return Owner.Text; }
             set { Owner.Text = value; }
         }
     }
@@ -101,7 +97,6 @@ namespace DevExpress.XtraEditors
 
         public object EditValue
         {
-            get { return Checked; }
             set { Checked = Convert.ToBoolean(value); }
         }
     }
@@ -114,7 +109,6 @@ namespace DevExpress.XtraEditors
 
         public decimal MinValue
         {
-            get { return Owner.Minimum; }
             set { Owner.Minimum = Math.Min(value, Owner.Value); }
         }
 
@@ -123,7 +117,6 @@ namespace DevExpress.XtraEditors
         /// </summary>
         public decimal MaxValue
         {
-            get { return Owner.Maximum; }
             set { Owner.Maximum = Math.Max(value, Owner.Value); }
         }
     }
@@ -141,7 +134,6 @@ namespace DevExpress.XtraEditors
 
         public object EditValue
         {
-            get { return Value; }
             set { Value = Convert.ToDecimal(value); }
         }
     }
@@ -153,21 +145,6 @@ namespace DevExpress.XtraEditors
         internal ComboBoxItemCollection(ComboBoxEdit owner)
         {
             this.owner = owner;
-        }
-
-        public int Count
-        {
-            get { return owner.Items.Count; }
-        }
-
-        public object this[int index]
-        {
-            get { return owner.Items[index]; }
-        }
-
-        public void Add(object item)
-        {
-            AddRange(new[] { item });
         }
 
         /// <summary>
@@ -187,13 +164,15 @@ namespace DevExpress.XtraEditors
 
         public ComboBoxItemCollection Items { get; internal set; }
 
+        /// <summary>
+        /// DisableTextEditor, the one style the forms set: a list to choose from, with no typing.
+        /// </summary>
         public TextEditStyles TextEditStyle
         {
-            get { return Owner.DropDownStyle == ComboBoxStyle.DropDownList ? TextEditStyles.DisableTextEditor : TextEditStyles.Standard; }
             set
             {
                 string text = Owner.Text;
-                Owner.DropDownStyle = value == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+                Owner.DropDownStyle = ComboBoxStyle.DropDownList;
                 Owner.EditValue = text;
             }
         }
@@ -214,7 +193,6 @@ namespace DevExpress.XtraEditors
         /// </summary>
         public object EditValue
         {
-            get { return SelectedItem ?? Text; }
             set
             {
                 int index = value == null ? -1 : Items.IndexOf(value);
@@ -257,7 +235,6 @@ namespace DevExpress.XtraEditors
 
         public object EditValue
         {
-            get { return Color; }
             set { Color = (Color)value; }
         }
 
@@ -281,11 +258,6 @@ namespace DevExpress.XtraEditors
         internal CheckedListBoxItemCollection(CheckedListBoxControl owner)
         {
             this.owner = owner;
-        }
-
-        public int Count
-        {
-            get { return owner.BaseItems.Count; }
         }
 
         public CheckedListBoxItem this[int index]
@@ -329,16 +301,10 @@ namespace DevExpress.XtraEditors
     public class StepProgressBarItemContentBlock
     {
         internal StepProgressBarItem Owner;
-        private string caption;
 
         public string Caption
         {
-            get { return caption; }
-            set
-            {
-                caption = value;
-                Owner.Label.Text = value;
-            }
+            set { Owner.Label.Text = value; }
         }
     }
 
@@ -376,33 +342,26 @@ namespace DevExpress.XtraEditors
     public class StepProgressBar : FlowLayoutPanel, ISupportInitialize
     {
         private readonly System.Collections.Generic.List<StepProgressBarItem> items = new System.Collections.Generic.List<StepProgressBarItem>();
-        private int selectedItemIndex = -1;
 
         public StepProgressBar()
         {
             Items = new StepProgressBarItemCollection(this);
-            Orientation = Orientation.Horizontal;
         }
 
         public StepProgressBarItemCollection Items { get; }
 
         public Orientation Orientation
         {
-            get { return FlowDirection == FlowDirection.TopDown ? Orientation.Vertical : Orientation.Horizontal; }
             set { FlowDirection = value == Orientation.Vertical ? FlowDirection.TopDown : FlowDirection.LeftToRight; }
         }
 
+        /// <summary>
+        /// Set on the control's own thread.
+        /// </summary>
         public int SelectedItemIndex
         {
-            get { return selectedItemIndex; }
             set
             {
-                if (InvokeRequired)
-                {
-                    Invoke(new Action(() => SelectedItemIndex = value));
-                    return;
-                }
-                selectedItemIndex = value;
                 for (int i = 0; i < items.Count; i++)
                 {
                     items[i].Label.ForeColor = i <= value ? Color.FromArgb(4, 13, 225) : Color.Gray;
@@ -451,13 +410,11 @@ namespace DevExpress.XtraWaitForm
 
         public string Caption
         {
-            get { return caption.Text; }
             set { caption.Text = value; }
         }
 
         public string Description
         {
-            get { return description.Text; }
             set { description.Text = value; }
         }
     }

@@ -60,10 +60,7 @@ namespace DevExpress.XtraRichEdit.API.Native
     /// </summary>
     public enum ParagraphAlignment
     {
-        Left = 0,
-        Center = 1,
-        Right = 2,
-        Justify = 3
+        Center = 1
     }
 
     public class ParagraphProperties
@@ -83,16 +80,16 @@ namespace DevExpress.XtraRichEdit.API.Native
     }
 
     /// <summary>
-    /// A run of whole paragraphs.
+    /// A whole paragraph.
     /// </summary>
     public class DocumentRange
     {
-        internal DocumentRange(IEnumerable<Paragraph> paragraphs)
+        internal DocumentRange(Paragraph paragraph)
         {
-            Paragraphs = paragraphs.ToList();
+            Paragraph = paragraph;
         }
 
-        internal List<Paragraph> Paragraphs { get; }
+        internal Paragraph Paragraph { get; }
     }
 
     public class Paragraph
@@ -103,7 +100,7 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         public DocumentRange Range
         {
-            get { return new DocumentRange(new[] { this }); }
+            get { return new DocumentRange(this); }
         }
     }
 
@@ -125,23 +122,21 @@ namespace DevExpress.XtraRichEdit.API.Native
     /// </summary>
     public class CharacterProperties
     {
-        private readonly DocumentRange range;
+        private readonly Paragraph paragraph;
 
         internal CharacterProperties(DocumentRange range)
         {
-            this.range = range;
+            paragraph = range.Paragraph;
         }
 
         public float FontSize
         {
-            get { return range.Paragraphs[0].FontSize; }
-            set { range.Paragraphs.ForEach(paragraph => paragraph.FontSize = value); }
+            set { paragraph.FontSize = value; }
         }
 
         public string FontName
         {
-            get { return range.Paragraphs[0].FontName; }
-            set { range.Paragraphs.ForEach(paragraph => paragraph.FontName = value); }
+            set { paragraph.FontName = value; }
         }
     }
 
@@ -157,16 +152,14 @@ namespace DevExpress.XtraRichEdit.API.Native
         /// <summary>
         /// Adds the text at the end of the document: each line break ends the last paragraph and starts a new one.
         /// </summary>
-        public DocumentRange AppendText(string text)
+        public void AppendText(string text)
         {
             string[] lines = text.Split(new[] { "\r\n", "\n", "\r" }, StringSplitOptions.None);
-            int first = Paragraphs.Count - 1;
-            Paragraphs[first].Text += lines[0];
+            Paragraphs[Paragraphs.Count - 1].Text += lines[0];
             foreach (string line in lines.Skip(1))
             {
                 Paragraphs.Append().Text = line;
             }
-            return new DocumentRange(Paragraphs.Skip(first));
         }
 
         public CharacterProperties BeginUpdateCharacters(DocumentRange range)

@@ -8,7 +8,6 @@ namespace Syncfusion.DocIO.DLS
 {
     public enum UnderlineStyle
     {
-        None,
         Single
     }
 
@@ -99,9 +98,12 @@ namespace Syncfusion.DocIO.DLS
             set { Properties.Strike = new Strike { Val = value }; }
         }
 
+        /// <summary>
+        /// Single, the one style the tools set.
+        /// </summary>
         public UnderlineStyle UnderlineStyle
         {
-            set { Properties.Underline = new Underline { Val = value == UnderlineStyle.Single ? UnderlineValues.Single : UnderlineValues.None }; }
+            set { Properties.Underline = new Underline { Val = UnderlineValues.Single }; }
         }
 
         /// <summary>
