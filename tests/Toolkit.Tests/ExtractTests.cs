@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ClosedXML.Excel;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
-using iTextSharp.text.pdf;
 using Xunit;
 
 namespace Toolkit.Tests
@@ -54,16 +53,7 @@ namespace Toolkit.Tests
             string input = FormDriver.NewFolder();
             string sub = Path.Combine(input, "sub");
             MakeMsg(Path.Combine(sub, "outlook.msg"));
-            using (FileStream stream = new FileStream(Path.Combine(sub, "report.pdf"), FileMode.Create))
-            {
-                iTextSharp.text.Document pdf = new iTextSharp.text.Document();
-                PdfWriter.GetInstance(pdf, stream);
-                pdf.Open();
-                pdf.Add(new iTextSharp.text.Paragraph("Page one"));
-                pdf.NewPage();
-                pdf.Add(new iTextSharp.text.Paragraph("Page two"));
-                pdf.Close();
-            }
+            FormDriver.WritePdf(Path.Combine(sub, "report.pdf"), "Page one", "Page two");
             using (WordprocessingDocument word = WordprocessingDocument.Create(Path.Combine(sub, "letter.docx"), DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
             {
                 word.AddMainDocumentPart().Document = new Document(new Body(new Paragraph(new Run(new Text("Dear Bob"))), new Paragraph(new Run(new Text("Regards")))));

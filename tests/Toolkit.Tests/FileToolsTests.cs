@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using iTextSharp.text;
-using iTextSharp.text.pdf;
 using Xunit;
 
 namespace Toolkit.Tests
@@ -12,18 +10,7 @@ namespace Toolkit.Tests
     {
         private static void WritePdf(string path, int pages)
         {
-            using (FileStream stream = File.Create(path))
-            {
-                Document document = new Document();
-                PdfWriter.GetInstance(document, stream);
-                document.Open();
-                for (int i = 1; i <= pages; i++)
-                {
-                    document.Add(new Paragraph("Page " + i));
-                    document.NewPage();
-                }
-                document.Close();
-            }
+            FormDriver.WritePdf(path, Enumerable.Range(1, pages).Select(page => "Page " + page).ToArray());
         }
 
         private static string[] Files(string folder)

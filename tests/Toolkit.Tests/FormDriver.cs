@@ -128,6 +128,26 @@ namespace Toolkit.Tests
         }
 
         /// <summary>
+        /// Writes a PDF with one paragraph of text on each page.
+        /// </summary>
+        public static void WritePdf(string path, params string[] pages)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (FileStream stream = File.Create(path))
+            {
+                iTextSharp.text.Document document = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(document, stream);
+                document.Open();
+                foreach (string page in pages)
+                {
+                    document.NewPage();
+                    document.Add(new iTextSharp.text.Paragraph(page));
+                }
+                document.Close();
+            }
+        }
+
+        /// <summary>
         /// The rows of a CSV file that the tools wrote, header first, split on commas outside quotes.
         /// </summary>
         public static List<string[]> ReadCsv(string path)

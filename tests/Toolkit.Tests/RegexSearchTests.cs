@@ -20,14 +20,7 @@ namespace Toolkit.Tests
         private static string MakeTree()
         {
             string input = FormDriver.NewFolder();
-            using (FileStream stream = new FileStream(Path.Combine(input, Files[0]), FileMode.Create))
-            {
-                iTextSharp.text.Document pdf = new iTextSharp.text.Document();
-                iTextSharp.text.pdf.PdfWriter.GetInstance(pdf, stream);
-                pdf.Open();
-                pdf.Add(new iTextSharp.text.Paragraph(Ids));
-                pdf.Close();
-            }
+            FormDriver.WritePdf(Path.Combine(input, Files[0]), Ids);
             using (WordprocessingDocument word = WordprocessingDocument.Create(Path.Combine(input, Files[1]), DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
             {
                 word.AddMainDocumentPart().Document = new Document(new Body(new Paragraph(new Run(new Text(Ids)))));
