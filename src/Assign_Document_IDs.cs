@@ -111,7 +111,7 @@ namespace Swift_Toolkit
                 Preview.Text = fp1 + " - " + fp2;
             }
 
-            if (AssignIDFormat.SelectedIndex == 2)
+            if (AssignIDFormat.SelectedIndex == 2 || AssignIDFormat.SelectedIndex == 3)
             {
                 string prefix = Prefix.Text.ToString();
                 string delimit = Delimit.Text.ToString();

@@ -51,11 +51,15 @@ namespace Swift_Toolkit
             SwiftBank.UIChange(OutputPath, false);
             SwiftBank.UIChange(OutputDirectory, false);
             SwiftBank.UIChange(MD5List, false);
+            SwiftBank.UIChange(RenameFilesBox, false);
+            SwiftBank.UIChange(RetainSubFolders, false);
 
             SwiftBank.ProgressSpinnerManager(progressPanel1, "Setting Up", "", true);
             string iPath = SwiftBank.GetStringFromTextBox(InputPath);
             string oPath = SwiftBank.GetStringFromTextBox(OutputPath);
             string[] m5Arr = SwiftBank.GetStringArrayFromRichText(MD5List);
+            bool rename = SwiftBank.GetBoolFromCheckBox(RenameFilesBox);
+            bool subfolders = SwiftBank.GetBoolFromCheckBox(RetainSubFolders);
             string[] fArr = null;
 
             // Any failure listing or hashing files re-enables the inputs here; failures inside the
@@ -63,7 +67,7 @@ namespace Swift_Toolkit
             try
             {
                 fArr = Directory.GetFiles(iPath, "*.*", SearchOption.AllDirectories);
-                Start(iPath, oPath, fArr, m5Arr);
+                Start(iPath, oPath, fArr, m5Arr, rename, subfolders);
             }
 
             catch (Exception ex)
@@ -75,6 +79,8 @@ namespace Swift_Toolkit
                 SwiftBank.UIChange(OutputPath, true);
                 SwiftBank.UIChange(OutputDirectory, true);
                 SwiftBank.UIChange(MD5List, true);
+                SwiftBank.UIChange(RenameFilesBox, true);
+                SwiftBank.UIChange(RetainSubFolders, true);
                 SwiftBank.ProgressSpinnerManager(progressPanel1, "Setting Up", "", false);
             }
         }
@@ -84,7 +90,7 @@ namespace Swift_Toolkit
         /// copies every file whose hash equals an entry in md5Array. Runs on the worker thread
         /// started by Run_Click.
         /// </summary>
-        private void Start(string inputPath, string outputPath, string[] fileArray, string[] md5Array)
+        private void Start(string inputPath, string outputPath, string[] fileArray, string[] md5Array, bool rename, bool subfolders)
         {
             DataTable table = new DataTable();
             SwiftBank.ProgressSpinnerManager(progressPanel1, "Creating MD5 Table", "", true);
@@ -126,11 +132,25 @@ namespace Swift_Toolkit
                     if (m5 == ordered.Rows[n][2].ToString())
                     {
                         ordered.Rows[n][3] = "YES";
-                        ordered.Rows[n][4] = SwiftBank.CalculateOutputFilePath(outputPath, inputPath, ordered.Rows[n][1].ToString());
-                        // File.Copy without overwrite throws if the target exists; nothing here
-                        // catches it, so one existing target ends the run before the CSV is
-                        // written and the controls are re-enabled.
-                        File.Copy(ordered.Rows[n][1].ToString(), ordered.Rows[n][4].ToString());
+                        string file = ordered.Rows[n][1].ToString();
+                        // With sub-folders kept the copy goes into the file's folder below the
+                        // output root, else flat into the root.
+                        string outputFolder = subfolders ? SwiftBank.CalculateOutputDirectoryPath(outputPath, inputPath, file) : outputPath;
+                        string target = outputFolder + "\\" + Path.GetFileName(file);
+                        // An existing target is skipped, or with rename on becomes name_(1),
+                        // name_(2) and so on until a free name is found.
+                        int ln = 1;
+                        while (rename && File.Exists(target))
+                        {
+                            target = outputFolder + "\\" + string.Format("{0}_({1})", Path.GetFileNameWithoutExtension(file), ln++) + Path.GetExtension(file);
+                        }
+                        if (File.Exists(target))
+                        {
+                            ordered.Rows[n][4] = "Duplicate file name, file skipped.";
+                            continue;
+                        }
+                        ordered.Rows[n][4] = target;
+                        File.Copy(file, target);
                     }
                 }
             }
@@ -151,6 +171,8 @@ namespace Swift_Toolkit
             SwiftBank.UIChange(OutputPath, true);
             SwiftBank.UIChange(OutputDirectory, true);
             SwiftBank.UIChange(MD5List, true);
+            SwiftBank.UIChange(RenameFilesBox, true);
+            SwiftBank.UIChange(RetainSubFolders, true);
         }
     }
 }

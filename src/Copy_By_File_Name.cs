@@ -94,14 +94,15 @@ namespace Swift_Toolkit
             {
                 foreach (string name in nameArray)
                 {
-                    // A file is added once per matching term, so a file that matches two terms
-                    // appears twice in the index and is copied or reported twice.
+                    // A file is added once, at its first matching term; the second pass copies it
+                    // once for each term it matches.
                     if (Path.GetFileName(file).Contains(name))
                     {
                         DataRow drr = nameTable.NewRow();
                         drr[1] = file;
                         drr[0] = Path.GetFileName(file);
                         nameTable.Rows.Add(drr);
+                        break;
                     }
                 }
             }

@@ -41,7 +41,7 @@ namespace Swift_Toolkit
 
             if (outputPathResult == false)
             {
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", "Input path not found.");
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", "Output path not found.");
                 SwiftToolkit.SwiftBank.CustomErrorMessage("Error", OutputPath.Text);
             }
             else if (outputPathResult == true)

@@ -168,9 +168,8 @@ namespace Swift_Toolkit
                 catch (Exception e)
                 {
                     errors++;
-                    // On failure the message goes in the Output Path column and Result stays
-                    // empty.
-                    csvData[3] = e.Message;
+                    // On failure the message goes in the Result column.
+                    csvData[2] = e.Message;
                 }
 
                 csvTable.Rows.Add(csvData);

@@ -120,19 +120,19 @@ namespace Swift_Toolkit
                                     row[3] = "Warning - No Text Found";
                                     row[4] = Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
                                     // The load path is the file's folder relative to the input
-                                    // root, followed by the .txt name, prefixed with a dot and a
-                                    // tab. For example, with input "C:\In" and file
+                                    // root, followed by the .txt name, prefixed with a dot. For
+                                    // example, with input "C:\In" and file
                                     // "C:\In\Sub\a.pdf", the folder "C:\In\Sub" has length 9 and
                                     // the root has length 5, so Substring(5, 4) gives "\Sub" and
                                     // the value ends in "\Sub\a.txt". A file directly in the root
                                     // gives an empty substring and "\a.txt".
-                                    row[5] = ".\t" + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
+                                    row[5] = "." + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
                                 }
                                 else
                                 {
                                     row[3] = "Success.";
                                     row[4] = Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
-                                    row[5] = ".\t" + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
+                                    row[5] = "." + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
                                 }
                             }
                             else
@@ -155,13 +155,13 @@ namespace Swift_Toolkit
                                 {
                                     row[3] = "Warning - No Text Found";
                                     row[4] = Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
-                                    row[5] = ".\t" + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
+                                    row[5] = "." + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
                                 }
                                 else
                                 {
                                     row[3] = "Success.";
                                     row[4] = Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
-                                    row[5] = ".\t" + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
+                                    row[5] = "." + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
                                 }
                             }
                             else
@@ -197,19 +197,19 @@ namespace Swift_Toolkit
                                 {
                                     row[3] = "Warning - No Text Found";
                                     row[4] = Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
-                                    row[5] = ".\t" + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
+                                    row[5] = "." + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
                                 }
                                 else
                                 {
                                     row[3] = "Success.";
                                     row[4] = Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
-                                    row[5] = ".\t" + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
+                                    row[5] = "." + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
                                 }
                             }
                             else
                             {
                                 row[3] = "Error - Text File Already Exists";
-                                row[5] = ".\t" + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
+                                row[5] = "." + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
                                 errorCount++;
                             }
 
@@ -226,12 +226,12 @@ namespace Swift_Toolkit
 
                                 row[3] = "Success.";
                                 row[4] = Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
-                                row[5] = ".\t" + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
+                                row[5] = "." + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
                             }
                             else
                             {
                                 row[3] = "Error - Text File Already Exists";
-                                row[5] = ".\t" + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
+                                row[5] = "." + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
                                 errorCount++;
                             }
                         }
@@ -249,12 +249,12 @@ namespace Swift_Toolkit
 
                                 row[3] = "Success.";
                                 row[4] = Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
-                                row[5] = ".\t" + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
+                                row[5] = "." + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
                             }
                             else
                             {
                                 row[3] = "Error - Text File Already Exists";
-                                row[5] = ".\t" + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
+                                row[5] = "." + file.Substring(inputPath.Length, Path.GetDirectoryName(file).Length - inputPath.Length) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt";
                                 errorCount++;
                             }
                         }

@@ -197,9 +197,8 @@ namespace Swift_Toolkit
                     // cell ends up with the same font.
                     worksheet.UsedRange.CellStyle = normal;
 
-                    // The file name holds only the current date, so every CSV processed on the
-                    // same day saves to the same path.
-                    workbook.SaveAs(inputPath + "\\" + DateTime.Now.ToString("yyyyMMdd") + "_Hyperlinked Index" + ".xlsx", Syncfusion.XlsIO.ExcelSaveType.SaveAsXLS);
+                    // The file name holds the current date and the CSV's name.
+                    workbook.SaveAs(inputPath + "\\" + DateTime.Now.ToString("yyyyMMdd") + "_" + Path.GetFileNameWithoutExtension(currentCSVArray) + "_Hyperlinked Index" + ".xlsx", Syncfusion.XlsIO.ExcelSaveType.SaveAsXLS);
                 }
             }
 

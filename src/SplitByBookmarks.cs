@@ -130,7 +130,8 @@ namespace Swift_Toolkit
 
         void Split(string inputPath, string outputPath, string[] fileArray, string namingProfile)
         {
-           
+            // The index of every PDF in the run.
+            DataTable index = new DataTable();
 
             foreach (var file in fileArray)
             {
@@ -255,8 +256,9 @@ namespace Swift_Toolkit
                 }
 
                 // The index goes to the input folder, not the output folder, under one fixed name,
-                // so each file in the loop writes over the previous file's CSV.
-                SaveAsCSV(dt, inputPath + @"\" + "Swift Split By Bookmarks.csv");
+                // and holds the rows of every file split so far.
+                index.Merge(dt);
+                SaveAsCSV(index, inputPath + @"\" + "Swift Split By Bookmarks.csv");
 
 
 

@@ -60,14 +60,15 @@ namespace SwiftToolkit
         }
 
         /// <summary>
-        /// Shows a modal error message over the program's open window.
+        /// Shows a modal error message on the thread of the program's open window. (Shown with that
+        /// window as its owner, Mono may crash as the program exits.)
         /// </summary>
         public static void CustomErrorMessage(string caption, string message)
         {
             Form owner = Application.OpenForms.Cast<Form>().LastOrDefault();
             if (owner != null && owner.InvokeRequired)
             {
-                owner.Invoke(new Action(() => MessageBox.Show(owner, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error)));
+                owner.Invoke(new Action(() => MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error)));
                 return;
             }
             MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -196,10 +197,11 @@ namespace SwiftToolkit
         /// </summary>
         public static void OpenCSV(string path)
         {
-            // Mono's shell execute opens no documents: on Linux the desktop's opener is xdg-open.
+            // Mono's shell execute opens no documents: on Linux the desktop's opener is xdg-open,
+            // which reads no backslashes as separators.
             if (Environment.OSVersion.Platform == PlatformID.Unix)
             {
-                Process.Start("xdg-open", "\"" + path + "\"");
+                Process.Start("xdg-open", "\"" + path.Replace('\\', '/') + "\"");
                 return;
             }
             Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });

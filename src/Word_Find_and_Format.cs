@@ -117,9 +117,6 @@ namespace Swift_Toolkit
                 try
                 {
                     SwiftBank.ProgressSpinnerManager(progressPanel1, "Searching Document", Path.GetFileName(file), true);
-                    // This text builds up across every match in the file but is never written to a
-                    // row, so the Result column stays empty.
-                    string formattingOutputCSV = null;
                     WordDocument doc = new WordDocument(file);
                     foreach (string find in findArray)
                     {
@@ -139,6 +136,8 @@ namespace Swift_Toolkit
                             row[1] = file;
                             row[0] = Path.GetFileName(file);
                             row[2] = find;
+                            // The formats applied to this match, for its Result cell.
+                            string formattingOutputCSV = null;
 
                             // A match can span several runs; merging them into one range lets a
                             // single format change cover the whole phrase.
@@ -169,6 +168,7 @@ namespace Swift_Toolkit
                                 range.CharacterFormat.HighlightColor = highlightColour;
                                 formattingOutputCSV += "Highligted; ";
                             }
+                            row[3] = formattingOutputCSV;
                             CSVTable.Rows.Add(row);
                         }
                     }

@@ -63,6 +63,14 @@ namespace DevExpress.XtraEditors.Repository
         {
             values[name] = value;
         }
+
+        /// <summary>
+        /// True for the numeric mask "d": whole numbers only.
+        /// </summary>
+        internal bool DigitsOnly
+        {
+            get { return values.TryGetValue("mask", out object mask) && "d".Equals(mask); }
+        }
     }
 
     public class RepositoryItem : ISupportInitialize

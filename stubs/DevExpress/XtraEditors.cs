@@ -2,6 +2,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
@@ -63,6 +64,31 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             set { Text = value?.ToString() ?? ""; }
+        }
+
+        /// <summary>
+        /// With the numeric mask "d" the box takes digits only, and an emptied box reads 0.
+        /// </summary>
+        public override string Text
+        {
+            get { return Properties.MaskSettings.DigitsOnly && base.Text.Length == 0 ? "0" : base.Text; }
+            set { base.Text = value; }
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            e.Handled |= Properties.MaskSettings.DigitsOnly && !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar);
+            base.OnKeyPress(e);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            if (Properties.MaskSettings.DigitsOnly && !base.Text.All(char.IsDigit))
+            {
+                Text = new string(base.Text.Where(char.IsDigit).ToArray());
+                return;
+            }
+            base.OnTextChanged(e);
         }
     }
 

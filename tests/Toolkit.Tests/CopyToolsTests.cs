@@ -53,6 +53,20 @@ namespace Toolkit.Tests
             Assert.False(File.Exists(Path.Combine(output, "one.txt")));
             var rows = FormDriver.ReadCsv(Path.Combine(output, "Copy By MD5.csv"));
             Assert.Equal(new[] { "", "YES", "YES" }, rows.Skip(1).Select(r => r[3]).OrderBy(m => m));
+
+            // Flat, with "two.txt" already there: skipped with rename off, then renamed with it on.
+            FormDriver.WriteFile(output, "two.txt", "old");
+            FormDriver.Find<CheckBox>(form, "RetainSubFolders").Checked = false;
+            FormDriver.Find<CheckBox>(form, "RenameFilesBox").Checked = false;
+            FormDriver.Click(form);
+            Assert.Equal("three", File.ReadAllText(Path.Combine(output, "three.txt")));
+            Assert.Equal("old", File.ReadAllText(Path.Combine(output, "two.txt")));
+            rows = FormDriver.ReadCsv(Path.Combine(output, "Copy By MD5.csv"));
+            Assert.Equal("Duplicate file name, file skipped.", rows.Single(r => r[0] == "two")[4]);
+            FormDriver.Find<CheckBox>(form, "RenameFilesBox").Checked = true;
+            FormDriver.Click(form);
+            Assert.Equal("two", File.ReadAllText(Path.Combine(output, "two_(1).txt")));
+            form.Close();
         }
 
         [Fact]
@@ -66,13 +80,14 @@ namespace Toolkit.Tests
             Form form = FormDriver.OpenTool("Copy_By_File_Name");
             FormDriver.SetText(form, "InputPath", input);
             FormDriver.SetText(form, "OutputPath", output);
-            FormDriver.SetText(form, "NameList", "report");
+            // Each report matches both terms, so it is copied twice.
+            FormDriver.SetText(form, "NameList", "report\nrep");
             FormDriver.Find<CheckBox>(form, "RetainSubFolders").Checked = false;
 
             FormDriver.Click(form);
 
-            Assert.Equal(new[] { "report.pdf", "report_(1).pdf" }, Directory.GetFiles(output, "*.pdf").Select(Path.GetFileName).OrderBy(n => n));
-            Assert.Equal(3, FormDriver.ReadCsv(Path.Combine(output, "Copy By File Name.csv")).Count);
+            Assert.Equal(new[] { "report.pdf", "report_(1).pdf", "report_(2).pdf", "report_(3).pdf" }, Directory.GetFiles(output, "*.pdf").Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(5, FormDriver.ReadCsv(Path.Combine(output, "Copy By File Name.csv")).Count);
         }
 
         [Fact]

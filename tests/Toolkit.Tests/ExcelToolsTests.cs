@@ -42,7 +42,7 @@ namespace Toolkit.Tests
         {
             string input = FormDriver.NewFolder();
             FormDriver.WriteFile(input, "people.csv", "Name,Note\r\nAnn,\"Smith, J\"\r\n");
-            FormDriver.WriteFile(input, "sub/items.csv", "Item\nPen\n");
+            FormDriver.WriteFile(input, "sub/items.csv", "Item,Size,Qty\nPipe,12\" long,3\n");
             Form form = FormDriver.OpenTool("ConvertCSVToExcel");
             FormDriver.SetText(form, "InputPath", input);
 
@@ -52,7 +52,7 @@ namespace Toolkit.Tests
             using (XLWorkbook items = new XLWorkbook(Path.Combine(input, "items.xlsx")))
             {
                 Assert.Equal(new[] { "Name", "Note", "Ann", "Smith, J" }, people.Worksheet(1).CellsUsed().Select(c => c.GetString()));
-                Assert.Equal(new[] { "Item", "Pen" }, items.Worksheet(1).CellsUsed().Select(c => c.GetString()));
+                Assert.Equal(new[] { "Item", "Size", "Qty", "Pipe", "12\" long", "3" }, items.Worksheet(1).CellsUsed().Select(c => c.GetString()));
             }
             var rows = FormDriver.ReadCsv(Path.Combine(input, "Convert CSV To Excel.csv"));
             Assert.Equal(new[] { "Success", "Success" }, rows.Skip(1).Select(r => r[2]));
@@ -65,12 +65,21 @@ namespace Toolkit.Tests
             string input = FormDriver.NewFolder();
             WriteWorkbook(Path.Combine(input, "a.xlsx"), "Name,Note|Ann,long text", "Id|7");
             WriteWorkbook(Path.Combine(input, "b.xlsx"), "Item|Pen");
+            string clash = Path.Combine(input, "clash.xlsx");
+            WriteWorkbook(clash, "Name,Name|a,b");
+            // Without the properties part that a save writes first, as other programs make workbooks.
+            using (var document = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(clash, true))
+            {
+                document.DeletePart(document.ExtendedFilePropertiesPart);
+            }
+            byte[] clashBytes = File.ReadAllBytes(clash);
             Form form = FormDriver.OpenTool("Format_Excels");
             FormDriver.SetText(form, "InputPath", input);
 
             FormDriver.Click(form);
 
-            Assert.Equal(new[] { "Format Excels.csv", "a.xlsx", "b.xlsx" }, Directory.GetFiles(input).Select(Path.GetFileName).OrderBy(n => n, System.StringComparer.Ordinal));
+            Assert.Equal(clashBytes, File.ReadAllBytes(clash));
+            Assert.Equal(new[] { "Format Excels.csv", "a.xlsx", "b.xlsx", "clash.xlsx" }, Directory.GetFiles(input).Select(Path.GetFileName).OrderBy(n => n, System.StringComparer.Ordinal));
             foreach (string file in new[] { "a.xlsx", "b.xlsx" })
             {
                 using (XLWorkbook workbook = new XLWorkbook(Path.Combine(input, file)))
@@ -83,7 +92,7 @@ namespace Toolkit.Tests
                     }
                 }
             }
-            Assert.All(FormDriver.ReadCsv(Path.Combine(input, "Format Excels.csv")).Skip(1), r => Assert.Equal("Success", r[2]));
+            Assert.Equal(new[] { "Success", "Success", "The header row contains more than one field name 'Name'." }, FormDriver.ReadCsv(Path.Combine(input, "Format Excels.csv")).Skip(1).OrderBy(r => r[0]).Select(r => r[2]));
             form.Close();
         }
 
@@ -118,6 +127,7 @@ namespace Toolkit.Tests
             string input = FormDriver.NewFolder();
             FormDriver.WriteFile(input, "NATIVE/0001/DOC0001.pdf", "pdf");
             FormDriver.WriteFile(input, "index.csv", "Control Number,Title\r\nDOC0001,\"Letter, signed\"\r\nDOC0002,Memo\r\n");
+            FormDriver.WriteFile(input, "other.csv", "Control Number\r\nDOC0002\r\n");
             Form form = FormDriver.OpenTool("Relativity_Export");
             FormDriver.SetText(form, "InputPath", input);
 
@@ -125,7 +135,8 @@ namespace Toolkit.Tests
 
             Assert.True(File.Exists(Path.Combine(input, "Documents", "DOC0001.pdf")));
             Assert.False(File.Exists(Path.Combine(input, "NATIVE", "0001", "DOC0001.pdf")));
-            using (XLWorkbook workbook = new XLWorkbook(Directory.GetFiles(input, "*_Hyperlinked Index.xlsx").Single()))
+            Assert.Equal(new[] { "index", "other" }, Directory.GetFiles(input, "*_Hyperlinked Index.xlsx").Select(file => Path.GetFileName(file).Split('_')[1]).OrderBy(n => n));
+            using (XLWorkbook workbook = new XLWorkbook(Directory.GetFiles(input, "*_index_Hyperlinked Index.xlsx").Single()))
             {
                 IXLWorksheet sheet = workbook.Worksheet(1);
                 Assert.Equal("A1:B3", sheet.Tables.Single().RangeAddress.ToString());

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -69,10 +70,21 @@ namespace Toolkit.Tests
             MakeEml(Path.Combine(input, "plain.eml"));
             Form form = FormDriver.OpenTool("ExtractText");
             FormDriver.SetText(form, "InputPath", input);
+            // An xdg-open that notes the file it is given.
+            string opener = FormDriver.WriteFile(FormDriver.NewFolder(), "xdg-open", "#!/bin/sh\nprintf '%s' \"$1\" > \"$0.txt\"\n");
+            Process.Start("chmod", "+x \"" + opener + "\"").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.GetDirectoryName(opener) + ":" + path);
 
             FormDriver.Click(form);
 
+            Environment.SetEnvironmentVariable("PATH", path);
             Assert.Equal(Enumerable.Repeat("Success.", 6), Results(input, "Extract Text.csv"));
+            FormDriver.Pump(500);
+            Assert.Equal(Path.Combine(input, "Extract Text.csv"), File.ReadAllText(opener + ".txt"));
+            var loadPaths = FormDriver.ReadCsv(Path.Combine(input, "Extract Text.csv")).ToDictionary(row => row[0], row => row[5]);
+            Assert.Equal(".\\book.txt", loadPaths["book.xlsx"]);
+            Assert.Equal("." + Path.DirectorySeparatorChar + "sub\\report.txt", loadPaths["report.pdf"]);
             Func<string, string> text = name => File.ReadAllText(Path.Combine(input, name + ".txt")).Replace("\r\n", "\n");
             Assert.Equal("Page one\nPage two", text("sub/report"));
             Assert.Equal("Dear Bob\nRegards\n", text("sub/letter"));

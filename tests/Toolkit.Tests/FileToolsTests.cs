@@ -34,6 +34,13 @@ namespace Toolkit.Tests
             FormDriver.Find<Button>(form, "simpleButton1").PerformClick();
             Assert.Equal("ABC.5000.0001.0001 - ABC.9999.9999.9999", FormDriver.Find<Control>(form, "Preview").Text);
             FormDriver.Find<ComboBox>(form, "AssignIDFormat").SelectedIndex = 3;
+            // The boxes take digits only, and an emptied one reads 0.
+            FormDriver.SetText(form, "Page1", "7x");
+            FormDriver.SetText(form, "Page2", "");
+            FormDriver.Find<Button>(form, "simpleButton1").PerformClick();
+            Assert.Equal("ABC.7 - ABC.0", FormDriver.Find<Control>(form, "Preview").Text);
+            FormDriver.SetText(form, "Page1", "0001");
+            FormDriver.SetText(form, "Page2", "9999");
 
             FormDriver.Click(form);
 

@@ -44,6 +44,9 @@ namespace Toolkit.Tests
             FormDriver.WriteFile(all, "letter.docx", "d");
             FormDriver.WriteFile(all, "sub/book.xlsx", "x");
             FormDriver.WriteFile(all, "sub/deeper/mail.msg", "m");
+            // A folder where its placeholder would go makes this one fail.
+            FormDriver.WriteFile(all, "clash.docx", "c");
+            Directory.CreateDirectory(Path.Combine(all, "clash.pdf"));
             Form form = FormDriver.OpenTool("Create_Placeholders");
             FormDriver.SetText(form, "InputPath", filtered);
             FormDriver.SetText(form, "ExtensionFilter", "*.docx");
@@ -66,9 +69,13 @@ namespace Toolkit.Tests
 
             FormDriver.Click(form);
 
-            Assert.Equal(new[] { "book.pdf", "letter.pdf", "mail.pdf" }, Directory.GetFiles(all, "*", SearchOption.AllDirectories)
+            Assert.Equal(new[] { "book.pdf", "clash.docx", "letter.pdf", "mail.pdf" }, Directory.GetFiles(all, "*", SearchOption.AllDirectories)
                 .Select(Path.GetFileName).Where(name => name != "Create Placeholders.csv").OrderBy(name => name));
-            Assert.Equal(4, FormDriver.ReadCsv(Path.Combine(all, "Create Placeholders.csv")).Count);
+            var rows = FormDriver.ReadCsv(Path.Combine(all, "Create Placeholders.csv"));
+            Assert.Equal(5, rows.Count);
+            string[] failed = rows.Single(row => row[0] == "clash.docx");
+            Assert.Contains("clash.pdf", failed[2]);
+            Assert.Equal("", failed[3]);
             form.Close();
         }
 

@@ -69,8 +69,12 @@ namespace Toolkit.Tests
                 Assert.Equal(profile.Value, string.Join("|", files.Select(Path.GetFileName)));
                 Assert.Equal("Page two|Page three", PdfText(files.Single(file => file.Contains("0002") || file.EndsWith("Body.pdf"))));
             }
+            MakePdf(Path.Combine(input, "memo.pdf"), new[] { "Memo" }, "Note");
+            FormDriver.Click(form);
             var rows = FormDriver.ReadCsv(Path.Combine(input, "Swift Split By Bookmarks.csv"));
-            Assert.Equal(new[] { "book.pdf", "0003", "End", "4", "4" }, rows[3]);
+            Assert.Equal(5, rows.Count);
+            Assert.Contains(rows, row => row.SequenceEqual(new[] { "book.pdf", "0003", "End", "4", "4" }));
+            Assert.Contains(rows, row => row.SequenceEqual(new[] { "memo.pdf", "0001", "Note", "1", "1" }));
             form.Close();
         }
 

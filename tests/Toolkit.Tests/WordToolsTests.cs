@@ -88,6 +88,7 @@ namespace Toolkit.Tests
             string input = FormDriver.NewFolder();
             string split = MakeDocx(input, "split.docx", new Paragraph(MakeRun("The qui"), MakeRun("ck fox", new Italic()), MakeRun(" met a lazy dog.")));
             string plain = MakeDocx(input, "plain.docx", MakeParagraph("Only lazy here."));
+            string old = FormDriver.WriteFile(input, "old.doc", "Word 97 lazy text");
             Form form = FormDriver.OpenTool("Word_Find_and_Format");
             FormDriver.SetText(form, "InputPath", input);
             FormDriver.SetText(form, "FindList", "quick fox\nlazy");
@@ -96,7 +97,8 @@ namespace Toolkit.Tests
 
             FormDriver.Click(form);
 
-            Assert.Empty(FormDriver.Messages);
+            Assert.Equal("Process completed with 1 error(s). Please refer to CSV file.", FormDriver.Messages.Single());
+            Assert.Equal("Word 97 lazy text", File.ReadAllText(old));
             Run fox = ReadBody(split, out _).Descendants<Run>().Single(run => run.InnerText == "quick fox");
             Assert.True(fox.RunProperties.Bold.Val);
             Assert.Null(fox.RunProperties.Italic);
@@ -105,7 +107,9 @@ namespace Toolkit.Tests
             Assert.Equal("FFFF00", fox.RunProperties.Shading.Fill.Value);
             Assert.Equal("The quick fox met a lazy dog.", ReadBody(split, out _).InnerText);
             Assert.True(ReadBody(plain, out _).Descendants<Run>().Single(run => run.InnerText == "lazy").RunProperties.Bold.Val);
-            Assert.Equal(4, FormDriver.ReadCsv(Path.Combine(input, "Word Find and Format.csv")).Count);
+            var rows = FormDriver.ReadCsv(Path.Combine(input, "Word Find and Format.csv"));
+            Assert.Equal(4, rows.Count);
+            Assert.All(rows.Skip(1), row => Assert.Equal("Bold; Underlined; Strikethrough; Highligted; ", row[3]));
             form.Close();
         }
 

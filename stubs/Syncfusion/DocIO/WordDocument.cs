@@ -25,6 +25,12 @@ namespace Syncfusion.DocIO.DLS
                 file.CopyTo(stream);
             }
             Package = WordprocessingDocument.Open(stream, true);
+            // A file that is no .docx (an old .doc, a damaged file) opens as an empty package.
+            if (Package.MainDocumentPart?.Document?.Body == null)
+            {
+                Package.Dispose();
+                throw new InvalidDataException("The file is not a Word document (.docx): " + path);
+            }
         }
 
         private Body Body

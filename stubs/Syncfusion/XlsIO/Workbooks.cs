@@ -107,7 +107,7 @@ namespace Syncfusion.XlsIO
         {
             if (!Path.GetExtension(path).Equals(".csv", StringComparison.OrdinalIgnoreCase))
             {
-                return new Workbook(Keep(new XLWorkbook(path)));
+                return new Workbook(Keep(new XLWorkbook(path)), path);
             }
             XLWorkbook workbook = Keep(new XLWorkbook());
             ReadCsv(File.ReadAllText(path), workbook.Worksheets.Add("Sheet1"));
@@ -135,7 +135,8 @@ namespace Syncfusion.XlsIO
 
         /// <summary>
         /// Puts each field into its cell: fields are split on commas and rows on line breaks outside
-        /// double quotes, and a doubled quote inside quotes stands for one quote.
+        /// double quotes, and a doubled quote inside quotes stands for one quote. A quote opens a
+        /// quoted field only at the field's start; elsewhere it is a plain character.
         /// </summary>
         private static void ReadCsv(string text, IXLWorksheet sheet)
         {
@@ -151,7 +152,7 @@ namespace Syncfusion.XlsIO
                     field.Append(c);
                     i++;
                 }
-                else if (c == '"')
+                else if (c == '"' && (quoted || i == 0 || text[i - 1] == ',' || text[i - 1] == '\r' || text[i - 1] == '\n'))
                 {
                     quoted = !quoted;
                 }
@@ -186,10 +187,12 @@ namespace Syncfusion.XlsIO
     internal class Workbook : IWorkbook
     {
         private readonly XLWorkbook workbook;
+        private readonly string path;
 
-        public Workbook(XLWorkbook workbook)
+        public Workbook(XLWorkbook workbook, string path = null)
         {
             this.workbook = workbook;
+            this.path = path;
             Worksheets = new Worksheets(workbook);
         }
 
@@ -199,15 +202,18 @@ namespace Syncfusion.XlsIO
 
         public void Save()
         {
-            workbook.Save();
+            SaveAs(path, ExcelSaveType.SaveAsXLS);
         }
 
         /// <summary>
-        /// Writes the workbook as .xlsx.
+        /// Writes the workbook as .xlsx. It is written in memory first, so that a save that fails
+        /// leaves the file as it was.
         /// </summary>
         public void SaveAs(string path, ExcelSaveType saveType)
         {
-            workbook.SaveAs(path);
+            MemoryStream stream = new MemoryStream();
+            workbook.SaveAs(stream);
+            File.WriteAllBytes(path, stream.ToArray());
         }
     }
 
