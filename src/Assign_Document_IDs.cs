@@ -65,6 +65,11 @@ namespace Swift_Toolkit
                 SwiftBank.CustomErrorMessage("Error", "Input path not found.");
                 SwiftBank.CustomErrorMessage("Error", InputPath.Text);
             }
+            else if (!SwiftBank.CheckIfPathIsValid(OutputPath))
+            {
+                SwiftBank.CustomErrorMessage("Error", "Output path not found.");
+                SwiftBank.CustomErrorMessage("Error", OutputPath.Text);
+            }
             else if (InputPathValid == true)
             {
                 Thread thread = new Thread(SetUp);
@@ -285,9 +290,8 @@ namespace Swift_Toolkit
                             SwiftBank.CustomErrorMessage("Error", "Box value has been exceded!");
                         }
 
-                        // The output folder is joined with a backslash and never created here; if
-                        // it is missing or empty, File.Copy throws and the file is logged as an
-                        // error row.
+                        // The output folder is joined with a backslash and never created here;
+                        // Run_Click has checked that it exists.
                         string outputFileNameFull = outputPath + @"\" + fullprefix + fileExtension;
 
                         // File.Copy without overwrite throws when the target exists, so a rerun
@@ -321,7 +325,8 @@ namespace Swift_Toolkit
                         string fullprefix = prefix + delimit + box1valCycle.ToString("D" + box2lenval.ToString()) + delimit + folder1valCycle.ToString("D" + folder2lenval.ToString()) + delimit + page1valCycle.ToString("D" + page2lenval.ToString());
                         SwiftBank.ProgressSpinnerManager(progressPanel1, "Assigning Document ID", fileName, true);
 
-                        int pageCount = 0;
+                        // A file that is not a PDF, or a PDF whose count fails, takes one page number.
+                        int pageCount = 1;
 
                         if (Path.GetExtension(file) == ".pdf" || Path.GetExtension(file) == ".PDF")
                         {
@@ -338,12 +343,11 @@ namespace Swift_Toolkit
                         }
 
                         // A PDF adds its page count to the page counter; any other file, or a PDF
-                        // whose count fails to read, leaves pageCount at 0, so the next file gets
-                        // the same page number. The counter also resets and the folder advances as
-                        // soon as the next value would reach page2, so the last numbers before
-                        // page2 are never used. Example: page1=1, page2=10, counter 8 and a 3-page
-                        // PDF gives 8+3=11 ≥ 10, so the next ID starts again at page 1 in the next
-                        // folder.
+                        // whose count fails to read, adds one. The counter also resets and the
+                        // folder advances as soon as the next value would reach page2, so the last
+                        // numbers before page2 are never used. Example: page1=1, page2=10, counter
+                        // 8 and a 3-page PDF gives 8+3=11 ≥ 10, so the next ID starts again at page
+                        // 1 in the next folder.
                         if (page1valCycle == page2val || (page1valCycle+pageCount) >= page2val)
                         {
                             page1valCycle = page1val;
@@ -430,7 +434,9 @@ namespace Swift_Toolkit
                         string fullprefix = prefix + delimit + page1valCycle.ToString("D" + page2lenval.ToString());
                         SwiftBank.ProgressSpinnerManager(progressPanel1, "Assigning Document ID", fileName, true);
 
-                        int pageCount = 0;
+                        // As in the other page profile, a file that is not a PDF, or a PDF whose
+                        // count fails, takes one page number.
+                        int pageCount = 1;
 
                         if(Path.GetExtension(file) == ".pdf" || Path.GetExtension(file) == ".PDF")
                         {
@@ -442,12 +448,13 @@ namespace Swift_Toolkit
                             catch(Exception ex)
                             {
                                 row[5] = ex.Message.ToString();
+
+                                errorCount++;
                             }
                         }
 
                         // On overflow the counter does not move, so later files reuse this ID and
-                        // their copies fail as duplicates. A page-count failure is written to the
-                        // row but not counted in errorCount, unlike the other profile.
+                        // their copies fail as duplicates.
                         if (page1valCycle == page2val || (page1valCycle +pageCount)>=page2val)
                         {
                             SwiftBank.CustomErrorMessage("Error", "Page value has been exceded!");

@@ -126,10 +126,9 @@ namespace Swift_Toolkit
 
                 foreach (string m5 in md5Array)
                 {
-                    // Comparison is ordinal and case-sensitive, so a listed hash only matches when
-                    // its case and spacing equal the string CalculateMD5 returns. A file matching
-                    // two identical list entries is copied twice.
-                    if (m5 == ordered.Rows[n][2].ToString())
+                    // Case and spaces around a listed hash are ignored. A file matching two
+                    // identical list entries is copied twice.
+                    if (string.Equals(m5.Trim(), ordered.Rows[n][2].ToString(), StringComparison.OrdinalIgnoreCase))
                     {
                         ordered.Rows[n][3] = "YES";
                         string file = ordered.Rows[n][1].ToString();

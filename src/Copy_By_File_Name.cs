@@ -95,7 +95,7 @@ namespace Swift_Toolkit
                 foreach (string name in nameArray)
                 {
                     // A file is added once, at its first matching term; the second pass copies it
-                    // once for each term it matches.
+                    // once too, under the first term it matches.
                     if (Path.GetFileName(file).Contains(name))
                     {
                         DataRow drr = nameTable.NewRow();
@@ -198,6 +198,8 @@ namespace Swift_Toolkit
                             errorCount++;
                         }
                         dt.Rows.Add(dr);
+                        // Taken off the index, so a later term it also matches does not copy it again.
+                        nameTable.Rows.RemoveAt(i--);
                     }
                 }
             }

@@ -156,8 +156,9 @@ namespace Swift_Toolkit
                 }
                 catch (Exception exception)
                 {
-                    // A failure overwrites only the third column; the first two stay filled if
-                    // they were set before the exception.
+                    // A failure overwrites only the third column; the listed entry goes into the
+                    // first, in case it failed before the row was filled.
+                    row[0] = file;
                     row[2] = exception.Message.ToString();
                     errors += 1;
                 }

@@ -143,8 +143,6 @@ namespace Swift_Toolkit
             }));
 
             MD5 md5 = MD5.Create();
-            SHA1 sha1 = SHA1.Create();
-            SHA256 sha256 = SHA256.Create();
 
 
             foreach (string file in fileArray)
@@ -228,10 +226,10 @@ namespace Swift_Toolkit
 
                     // Works out the path below inputPath. With inputPath C:\In and a file in
                     // C:\In\Sub, 9 - 6 = 3, which yields "Sub\". The +1 counts the separator after
-                    // inputPath, so inputPath is assumed not to end with one.
+                    // inputPath, so a separator that inputPath ends with (C:\) is trimmed first.
                     string directory = Path.GetDirectoryName(resultsTable.Rows[i][0].ToString());
                     int totalDirectoryLength = directory.Length;
-                    int inputDirectoryLength = inputPath.Length + 1;
+                    int inputDirectoryLength = inputPath.TrimEnd('\\', '/').Length + 1;
                     int difference = totalDirectoryLength - inputDirectoryLength;
 
                     string newDirectoryPath = null;
@@ -246,8 +244,16 @@ namespace Swift_Toolkit
 
                     Directory.CreateDirectory(originalsPath + "\\" + newDirectoryPath + "\\");
                     // Without overwrite this throws if the target exists, for instance on a rerun
-                    // into the same output folder. That exception ends the run in SetUp's catch.
-                    File.Copy(originalFilePath, originalsPath + "\\" + newDirectoryPath + "\\" + originalFileName);
+                    // into the same output folder, or if the file cannot be read. As for a
+                    // duplicate, the error goes into the row and the run goes on.
+                    try
+                    {
+                        File.Copy(originalFilePath, originalsPath + "\\" + newDirectoryPath + "\\" + originalFileName);
+                    }
+                    catch (Exception e)
+                    {
+                        resultsTable.Rows[i][4] = e.Message.ToString();
+                    }
                 }
                 else if (resultsTable.Rows[i][2].ToString() == "Duplicate")
                 {
@@ -256,7 +262,7 @@ namespace Swift_Toolkit
 
                     string directory = Path.GetDirectoryName(resultsTable.Rows[i][0].ToString());
                     int totalDirectoryLength = directory.Length;
-                    int inputDirectoryLength = inputPath.Length + 1;
+                    int inputDirectoryLength = inputPath.TrimEnd('\\', '/').Length + 1;
                     int difference = totalDirectoryLength - inputDirectoryLength;
 
                     string newDirectoryPath = null;
@@ -290,7 +296,7 @@ namespace Swift_Toolkit
 
             SaveAsCSV(resultsTable, outputPath + "\\Results.csv");
             OpenCSV(outputPath + "\\Results.csv");
-            md5 = null;
+            md5.Dispose();
             ProgressSpinnerManager(progressPanel1, "", "", false);
             UIChange(InputPath, true);
             UIChange(OutputPath, true);

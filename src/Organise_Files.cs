@@ -266,8 +266,12 @@ namespace Swift_Toolkit
                 // dropped, so two files with the same name from different subfolders collide here.
                 processedPath = inputPath + @"\" + folderName + @"\" + Path.GetFileName(filePath);
 
+                if (Path.GetFullPath(processedPath) == Path.GetFullPath(filePath))
+                {
+                    // Sorted by an earlier run: the file is already where it belongs.
+                }
                 //Check if destination file already exists
-                if (!File.Exists(processedPath))
+                else if (!File.Exists(processedPath))
                 {
                     // CreateDirectory does nothing when the folder already exists, so it is safe
                     // to call for every file.

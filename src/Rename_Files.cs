@@ -114,9 +114,9 @@ namespace Swift_Toolkit
 
             foreach (string n in nameArray)
             {
-                // A line without '|' makes x[1] throw outside the inner try. That ends the whole
-                // run through SetUp's catch, and no CSV is written.
-                string[] x = n.Split('|');
+                // A line without '|' gets an empty new name, so its copy fails and the error is
+                // logged on its row.
+                string[] x = (n + "|").Split('|');
 
                 SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Renaming " + n, "", true);
 

@@ -150,9 +150,10 @@ namespace Swift_Toolkit
                 // are re-enabled only by the completion handler.
                 roboCommand.Start();
             }
-            catch (Exception ex)
+            catch
             {
-                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                // SetUp's catch shows the error and gives the controls back.
+                throw;
             }
         }
 

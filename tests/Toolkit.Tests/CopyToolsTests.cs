@@ -43,8 +43,8 @@ namespace Toolkit.Tests
             Form form = FormDriver.OpenTool("CopyByMD5");
             FormDriver.SetText(form, "InputPath", input);
             FormDriver.SetText(form, "OutputPath", output);
-            // The MD5 sums of "two" and "three", as md5sum prints them.
-            FormDriver.SetText(form, "MD5List", "b8a9f715dbb64fd5c56e7783c6820a61\r\n\r\n35d6d33467aae9a2e3dccb4b6b027878");
+            // The MD5 sums of "two" and "three", the first in capitals with spaces around it.
+            FormDriver.SetText(form, "MD5List", " B8A9F715DBB64FD5C56E7783C6820A61 \r\n\r\n35d6d33467aae9a2e3dccb4b6b027878");
 
             FormDriver.Click(form);
 
@@ -80,14 +80,15 @@ namespace Toolkit.Tests
             Form form = FormDriver.OpenTool("Copy_By_File_Name");
             FormDriver.SetText(form, "InputPath", input);
             FormDriver.SetText(form, "OutputPath", output);
-            // Each report matches both terms, so it is copied twice.
+            // Each report matches both terms, and is copied once, under the first.
             FormDriver.SetText(form, "NameList", "report\nrep");
             FormDriver.Find<CheckBox>(form, "RetainSubFolders").Checked = false;
 
             FormDriver.Click(form);
 
-            Assert.Equal(new[] { "report.pdf", "report_(1).pdf", "report_(2).pdf", "report_(3).pdf" }, Directory.GetFiles(output, "*.pdf").Select(Path.GetFileName).OrderBy(n => n));
-            Assert.Equal(5, FormDriver.ReadCsv(Path.Combine(output, "Copy By File Name.csv")).Count);
+            Assert.Equal(new[] { "report.pdf", "report_(1).pdf" }, Directory.GetFiles(output, "*.pdf").Select(Path.GetFileName).OrderBy(n => n));
+            var rows = FormDriver.ReadCsv(Path.Combine(output, "Copy By File Name.csv"));
+            Assert.Equal(new[] { "report", "report" }, rows.Skip(1).Select(r => r[0]));
         }
 
         [Fact]

@@ -28,6 +28,7 @@ namespace Toolkit.Tests
             Directory.CreateDirectory(Path.Combine(input, "sub"));
             WritePdf(Path.Combine(input, "sub", "b.pdf"), 2);
             FormDriver.WriteFile(input, "c.txt", "c");
+            FormDriver.WriteFile(input, "d.txt", "d");
             Form form = FormDriver.OpenTool("Assign_Document_IDs");
             FormDriver.SetText(form, "InputPath", input);
             FormDriver.SetText(form, "OutputPath", output);
@@ -44,9 +45,10 @@ namespace Toolkit.Tests
 
             FormDriver.Click(form);
 
-            Dictionary<string, int> pages = new Dictionary<string, int> { { "a.pdf", 3 }, { "b.pdf", 2 }, { "c.txt", 0 } };
+            // A file that is not a PDF takes one page number.
+            Dictionary<string, int> pages = new Dictionary<string, int> { { "a.pdf", 3 }, { "b.pdf", 2 }, { "c.txt", 1 }, { "d.txt", 1 } };
             List<string[]> rows = FormDriver.ReadCsv(Path.Combine(output, "Asign Document IDs.csv"));
-            Assert.Equal(4, rows.Count);
+            Assert.Equal(5, rows.Count);
             int page = 1;
             foreach (string[] row in rows.Skip(1))
             {
@@ -54,6 +56,20 @@ namespace Toolkit.Tests
                 Assert.True(File.Exists(Path.Combine(output, row[3])));
                 page += pages[row[0]];
             }
+
+            // Box, folder and page, by page: the two text files get IDs of their own too.
+            FormDriver.Find<ComboBox>(form, "AssignIDFormat").SelectedIndex = 1;
+            string boxOutput = FormDriver.NewFolder();
+            FormDriver.SetText(form, "OutputPath", boxOutput);
+            FormDriver.Click(form);
+            rows = FormDriver.ReadCsv(Path.Combine(boxOutput, "Asign Document IDs.csv"));
+            Assert.Equal(4, rows.Skip(1).Select(row => row[2]).Distinct().Count(id => id != ""));
+            Assert.Equal(5, Directory.GetFiles(boxOutput).Length);
+
+            // With no output folder the run does not start.
+            FormDriver.SetText(form, "OutputPath", "");
+            FormDriver.Click(form);
+            Assert.Equal("Output path not found.", FormDriver.Messages.First());
             form.Close();
         }
 
@@ -66,15 +82,22 @@ namespace Toolkit.Tests
             FormDriver.WriteFile(input, "sub/b.txt", "same");
             FormDriver.WriteFile(input, "sub/c.txt", "other");
             Form form = FormDriver.OpenTool("Deduplication");
-            FormDriver.SetText(form, "InputPath", input);
+            // A folder typed with a separator at its end.
+            FormDriver.SetText(form, "InputPath", input + Path.DirectorySeparatorChar);
             FormDriver.SetText(form, "OutputPath", output);
 
             FormDriver.Click(form);
 
             Assert.Equal(2, Files(Path.Combine(output, "Originals")).Length);
+            Assert.Contains(Path.Combine("sub", "c.txt"), Files(Path.Combine(output, "Originals")));
             Assert.Single(Files(Path.Combine(output, "Duplicates")));
             List<string[]> rows = FormDriver.ReadCsv(Path.Combine(output, "Results.csv"));
             Assert.Equal(new[] { "Original", "Original", "Duplicate" }, rows.Skip(1).Select(r => r[2]).OrderByDescending(r => r));
+
+            // Again into the same folder: each copy that fails is noted on its row, and the run ends.
+            FormDriver.Click(form);
+            rows = FormDriver.ReadCsv(Path.Combine(output, "Results.csv"));
+            Assert.All(rows.Skip(1), r => Assert.NotEqual("", r[4]));
             form.Close();
         }
 
@@ -137,6 +160,10 @@ namespace Toolkit.Tests
                 "Microsoft Word/a_(1).docx", "Miscellaneous/f.xyz", "Organise Files.csv", "PDF Document/c.pdf" };
             Assert.Equal(expected.Select(e => e.Replace('/', Path.DirectorySeparatorChar)), Files(input));
             Assert.Equal(8, FormDriver.ReadCsv(Path.Combine(input, "Organise Files.csv")).Count);
+
+            // A second run leaves the sorted files where they are.
+            FormDriver.Click(form);
+            Assert.Equal(expected.Select(e => e.Replace('/', Path.DirectorySeparatorChar)), Files(input).Where(f => !f.StartsWith("CSV")));
             form.Close();
         }
 
@@ -150,14 +177,14 @@ namespace Toolkit.Tests
             Form form = FormDriver.OpenTool("Rename_Files");
             FormDriver.SetText(form, "InputPath", input);
             FormDriver.SetText(form, "OutputPath", output);
-            FormDriver.SetText(form, "NameList", "a.txt|one.txt\r\nsub\\b.txt|two.txt\r\nmissing.txt|three.txt");
+            FormDriver.SetText(form, "NameList", "a.txt|one.txt\r\nno separator\r\nsub\\b.txt|two.txt\r\nmissing.txt|three.txt");
 
             FormDriver.Click(form);
 
             Assert.Equal(new[] { "Rename Files.csv", "one.txt", "two.txt" }, Files(output));
             Assert.Equal("b", File.ReadAllText(Path.Combine(output, "two.txt")));
             List<string[]> rows = FormDriver.ReadCsv(Path.Combine(output, "Rename Files.csv"));
-            Assert.Equal(new[] { "", "", "missing.txt" }, rows.Skip(1).Select(r => r[4] == "" ? "" : r[0]));
+            Assert.Equal(new[] { "", "no separator", "", "missing.txt" }, rows.Skip(1).Select(r => r[4] == "" ? "" : r[0]));
             form.Close();
         }
     }
