@@ -44,9 +44,11 @@ namespace Swift_Toolkit
             string[] fileArray = null;
             try
             {
-                // "*.csv*" also matches extensions that merely begin with csv, so a file such as
-                // data.csvx is picked up too; the search covers every subfolder.
-                fileArray = Directory.GetFiles(inputPath, "*.csv*", SearchOption.AllDirectories);
+                // Only .csv files are kept, as "*.csv*" also matches extensions that merely begin
+                // with csv, such as data.csvx, and the log of an earlier run is left out; the
+                // search covers every subfolder.
+                fileArray = Array.FindAll(Directory.GetFiles(inputPath, "*.csv*", SearchOption.AllDirectories),
+                    file => Path.GetExtension(file).Equals(".csv", StringComparison.OrdinalIgnoreCase) && Path.GetFileName(file) != "Convert CSV To Excel.csv");
                 Convert(inputPath, fileArray);
             }
             catch (Exception ex)
@@ -72,10 +74,9 @@ namespace Swift_Toolkit
                 SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Preparing CSV", Path.GetFileName(file), true);
                 try
                 {
-                    // Each workbook is written to the top of the input folder, not beside its
-                    // source, so two CSVs with the same name in different subfolders target the
-                    // same .xlsx.
-                    SwiftToolkit.SwiftBank.ConvertCSVToExcel(file, inputPath + "\\" + Path.GetFileNameWithoutExtension(file) + ".xlsx");
+                    // Each workbook is written beside its source, so two CSVs with the same name in
+                    // different subfolders each get their own .xlsx.
+                    SwiftToolkit.SwiftBank.ConvertCSVToExcel(file, Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".xlsx");
                     dr[2] = "Success";
                 }
                 catch (Exception ex)

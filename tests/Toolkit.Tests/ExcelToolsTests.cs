@@ -43,19 +43,22 @@ namespace Toolkit.Tests
             string input = FormDriver.NewFolder();
             FormDriver.WriteFile(input, "people.csv", "Name,Note\r\nAnn,\"Smith, J\"\r\n");
             FormDriver.WriteFile(input, "sub/items.csv", "Item,Size,Qty\nPipe,12\" long,3\n");
+            FormDriver.WriteFile(input, "other/items.csv", "Item\nCap\n");
             Form form = FormDriver.OpenTool("ConvertCSVToExcel");
             FormDriver.SetText(form, "InputPath", input);
 
             FormDriver.Click(form);
 
             using (XLWorkbook people = new XLWorkbook(Path.Combine(input, "people.xlsx")))
-            using (XLWorkbook items = new XLWorkbook(Path.Combine(input, "items.xlsx")))
+            using (XLWorkbook items = new XLWorkbook(Path.Combine(input, "sub", "items.xlsx")))
+            using (XLWorkbook otherItems = new XLWorkbook(Path.Combine(input, "other", "items.xlsx")))
             {
                 Assert.Equal(new[] { "Name", "Note", "Ann", "Smith, J" }, people.Worksheet(1).CellsUsed().Select(c => c.GetString()));
                 Assert.Equal(new[] { "Item", "Size", "Qty", "Pipe", "12\" long", "3" }, items.Worksheet(1).CellsUsed().Select(c => c.GetString()));
+                Assert.Equal(new[] { "Item", "Cap" }, otherItems.Worksheet(1).CellsUsed().Select(c => c.GetString()));
             }
             var rows = FormDriver.ReadCsv(Path.Combine(input, "Convert CSV To Excel.csv"));
-            Assert.Equal(new[] { "Success", "Success" }, rows.Skip(1).Select(r => r[2]));
+            Assert.Equal(new[] { "Success", "Success", "Success" }, rows.Skip(1).Select(r => r[2]));
             form.Close();
         }
 
@@ -103,21 +106,28 @@ namespace Toolkit.Tests
             string documents = FormDriver.NewFolder();
             FormDriver.WriteFile(documents, "sub/Report.pdf", "pdf");
             FormDriver.WriteFile(documents, "Unused.txt", "txt");
+            string locked = FormDriver.WriteFile(documents, "Locked.txt", "txt");
             string index = Path.Combine(input, "index.xlsx");
-            WriteWorkbook(index, "File|Report|Other");
+            WriteWorkbook(index, "File|Report|Other|Locked");
             Form form = FormDriver.OpenTool("HyperlinkExcel");
             FormDriver.SetText(form, "InputPath", input);
             FormDriver.SetText(form, "DocumentsPath", documents);
 
-            FormDriver.Click(form);
+            // A document that another program holds open cannot be copied.
+            using (File.Open(locked, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                FormDriver.Click(form);
+            }
 
             using (XLWorkbook workbook = new XLWorkbook(index))
             {
-                Assert.Equal(new[] { null, "Documents/Report.pdf", null }, workbook.Worksheet(1).Column(1).CellsUsed().Select(Link));
+                Assert.Equal(new[] { null, "Documents/Report.pdf", null, null }, workbook.Worksheet(1).Column(1).CellsUsed().Select(Link));
             }
             Assert.Equal(new[] { "Report.pdf" }, Directory.GetFiles(Path.Combine(input, "Documents")).Select(Path.GetFileName));
             var rows = FormDriver.ReadCsv(Path.Combine(input, "Swift Hyperlink.csv"));
-            Assert.Equal(new[] { index, "A2 - Documents/Report.pdf" }, rows[1]);
+            Assert.Equal(new[] { index, "A2 - Documents/Report.pdf" }, rows.Single(r => r[1].Contains("Report")));
+            Assert.Equal(index, rows.Single(r => r[1].Contains("Locked.txt") && !r[1].Contains("Documents/"))[0]);
+            Assert.Equal(3, rows.Count);
             form.Close();
         }
 
