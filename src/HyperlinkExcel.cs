@@ -52,9 +52,10 @@ namespace Swift_Toolkit
             try
             {
                 DocumentsArray = Directory.GetFiles(OutPath, "*.*", SearchOption.AllDirectories);
-                // Only workbooks at the top level of the input folder are processed. Documents, by
+                // Only workbooks at the top level of the input folder are processed, leaving out
+                // the "~$" owner files that Excel keeps beside open workbooks. Documents, by
                 // contrast, are gathered from every subfolder.
-                ExcelArray = Directory.GetFiles(Path, "*.xl*", SearchOption.TopDirectoryOnly);
+                ExcelArray = Array.FindAll(Directory.GetFiles(Path, "*.xl*", SearchOption.TopDirectoryOnly), file => !System.IO.Path.GetFileName(file).StartsWith("~$"));
                 Start(Path, OutPath, DocumentsArray, ExcelArray);
             }
 
@@ -120,11 +121,8 @@ namespace Swift_Toolkit
                             {
                                 foreach (var rangeMatch in range)
                                 {
-                                    // The link is relative, so it resolves only while the workbook
-                                    // stays next to its Documents folder. The cell text stays as
-                                    // the document name.
-                                    worksheet.HyperLinks.Add(rangeMatch, ExcelHyperLinkType.File,
-                                        "Documents/" + GeneratedDT.Rows[i][0].ToString() + Path.GetExtension(GeneratedDT.Rows[i][1].ToString()), GeneratedDT.Rows[i][0].ToString());
+                                    // The document is copied before the cell is linked, so a failed
+                                    // copy leaves no link to a missing file.
                                     Directory.CreateDirectory(inputPath + "\\Documents\\");
                                     // Two documents with the same name and extension in different
                                     // subfolders share one copy here. Whichever is matched first
@@ -133,6 +131,11 @@ namespace Swift_Toolkit
                                     {
                                         System.IO.File.Copy(GeneratedDT.Rows[i][1].ToString(), inputPath + "\\Documents\\" + GeneratedDT.Rows[i][0].ToString() + Path.GetExtension(GeneratedDT.Rows[i][1].ToString()));
                                     }
+                                    // The link is relative, so it resolves only while the workbook
+                                    // stays next to its Documents folder. The cell text stays as
+                                    // the document name.
+                                    worksheet.HyperLinks.Add(rangeMatch, ExcelHyperLinkType.File,
+                                        "Documents/" + GeneratedDT.Rows[i][0].ToString() + Path.GetExtension(GeneratedDT.Rows[i][1].ToString()), GeneratedDT.Rows[i][0].ToString());
                                     var row = ExcelDTLogs.NewRow();
                                     row[0] = excelFile;
                                     row[1] = rangeMatch.Address + " - " + "Documents/" + GeneratedDT.Rows[i][0].ToString() + Path.GetExtension(GeneratedDT.Rows[i][1].ToString());
@@ -140,8 +143,12 @@ namespace Swift_Toolkit
                                 }
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            var row = ExcelDTLogs.NewRow();
+                            row[0] = excelFile;
+                            row[1] = ex.Message;
+                            ExcelDTLogs.Rows.Add(row);
                         }
                     }
                     // This writes the links back over the original workbook in place. Each

@@ -64,8 +64,9 @@ namespace Swift_Toolkit
             {
                 documentsArray = Directory.GetFiles(outputPath, "*.*", SearchOption.AllDirectories);
                 // The "*.doc*" pattern picks up both .doc and .docx, but only in the top folder,
-                // while link targets are gathered from every subfolder of the documents path.
-                wordArray = Directory.GetFiles(inputPath, "*.doc*", SearchOption.TopDirectoryOnly);
+                // while link targets are gathered from every subfolder of the documents path. The
+                // "~$" owner files that Word keeps beside open documents are left out.
+                wordArray = Array.FindAll(Directory.GetFiles(inputPath, "*.doc*", SearchOption.TopDirectoryOnly), file => !Path.GetFileName(file).StartsWith("~$"));
                 Start(inputPath, outputPath, documentsArray, wordArray);
             }
             catch (Exception ex)
@@ -125,12 +126,8 @@ namespace Swift_Toolkit
                     {
                         if (textSelections != null)
                         {
-                            WParagraph wparagraph = new WParagraph(document);
-                            wparagraph.AppendHyperlink("Documents/" + tblPath.Rows[i][0].ToString() + Path.GetExtension(tblPath.Rows[i][1].ToString()), tblPath.Rows[i][0].ToString(), HyperlinkType.FileLink);
-                            TextBodyPart textBodyPart = new TextBodyPart(document);
-                            textBodyPart.BodyItems.Add(wparagraph);
-                            document.Replace(tblPath.Rows[i][0].ToString(), textBodyPart, false, true);
-
+                            // The file is copied before the link goes in, so a failed copy leaves
+                            // no link to a missing file.
                             Directory.CreateDirectory(inputPath + @"\Documents\");
                             // When the same name is linked again, whether by another Word file or
                             // by a same-named file in another subfolder, the first copy is kept
@@ -140,20 +137,30 @@ namespace Swift_Toolkit
                                 File.Copy(tblPath.Rows[i][1].ToString(), inputPath + @"\Documents\" + tblPath.Rows[i][0].ToString() + Path.GetExtension(tblPath.Rows[i][1].ToString()));
                             }
 
+                            WParagraph wparagraph = new WParagraph(document);
+                            wparagraph.AppendHyperlink("Documents/" + tblPath.Rows[i][0].ToString() + Path.GetExtension(tblPath.Rows[i][1].ToString()), tblPath.Rows[i][0].ToString(), HyperlinkType.FileLink);
+                            TextBodyPart textBodyPart = new TextBodyPart(document);
+                            textBodyPart.BodyItems.Add(wparagraph);
+                            document.Replace(tblPath.Rows[i][0].ToString(), textBodyPart, false, true);
+
                             DataRow result = tblResult.NewRow();
                             result[0] = word;
                             result[1] = " - Documents/" + tblPath.Rows[i][0].ToString() + Path.GetExtension(tblPath.Rows[i][1].ToString());
                             tblResult.Rows.Add(result);
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        DataRow result = tblResult.NewRow();
+                        result[0] = word;
+                        result[1] = ex.Message;
+                        tblResult.Rows.Add(result);
                     }
                 }
 
                 // The document is saved over its source file.
                 document.Save(word);
+                document.Close();
             }
 
             SwiftToolkit.SwiftBank.SaveAsCSV(tblResult, inputPath + @"\Swift Hyperlink.csv");

@@ -49,13 +49,18 @@ namespace Toolkit.Tests
             string documents = FormDriver.NewFolder();
             FormDriver.WriteFile(documents, "sub/Spec.pdf", "pdf");
             FormDriver.WriteFile(documents, "Plan.txt", "txt");
+            string locked = FormDriver.WriteFile(documents, "Locked.txt", "txt");
             string first = MakeDocx(input, "first.docx", MakeParagraph("See Spec and the Specification, then ", "Pl", "an."));
-            string second = MakeDocx(input, "second.docx", MakeParagraph("Plan attached."));
+            string second = MakeDocx(input, "second.docx", MakeParagraph("Plan attached. Locked too."));
             Form form = FormDriver.OpenTool("HyperlinkWord");
             FormDriver.SetText(form, "InputPath", input);
             FormDriver.SetText(form, "DocumentsPath", documents);
 
-            FormDriver.Click(form);
+            // A file that another program holds open cannot be copied.
+            using (File.Open(locked, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                FormDriver.Click(form);
+            }
 
             Body body = ReadBody(first, out var links);
             Assert.Equal(new[] { "Spec", "Plan" }, body.Descendants<Hyperlink>().Select(link => link.InnerText));
@@ -64,7 +69,10 @@ namespace Toolkit.Tests
             Assert.Equal("Plan", ReadBody(second, out links).Descendants<Hyperlink>().Single().InnerText);
             Assert.Equal("pdf", File.ReadAllText(Path.Combine(input, "Documents", "Spec.pdf")));
             Assert.True(File.Exists(Path.Combine(input, "Documents", "Plan.txt")));
-            Assert.Equal(4, FormDriver.ReadCsv(Path.Combine(input, "Swift Hyperlink.csv")).Count);
+            Assert.False(File.Exists(Path.Combine(input, "Documents", "Locked.txt")));
+            var rows = FormDriver.ReadCsv(Path.Combine(input, "Swift Hyperlink.csv"));
+            Assert.Equal(5, rows.Count);
+            Assert.Equal(second, rows.Single(row => row[1].Contains("Locked.txt") && !row[1].Contains("Documents/"))[0]);
             form.Close();
         }
 
@@ -108,8 +116,9 @@ namespace Toolkit.Tests
             Assert.Equal("The quick fox met a lazy dog.", ReadBody(split, out _).InnerText);
             Assert.True(ReadBody(plain, out _).Descendants<Run>().Single(run => run.InnerText == "lazy").RunProperties.Bold.Val);
             var rows = FormDriver.ReadCsv(Path.Combine(input, "Word Find and Format.csv"));
-            Assert.Equal(4, rows.Count);
-            Assert.All(rows.Skip(1), row => Assert.Equal("Bold; Underlined; Strikethrough; Highligted; ", row[3]));
+            Assert.Equal(5, rows.Count);
+            Assert.All(rows.Skip(1).Where(row => row[1] != old), row => Assert.Equal("Bold; Underlined; Strikethrough; Highligted; ", row[3]));
+            Assert.NotEqual("", rows.Single(row => row[1] == old)[3]);
             form.Close();
         }
 
@@ -119,16 +128,21 @@ namespace Toolkit.Tests
             string input = FormDriver.NewFolder();
             Table table = new Table(new[] { "ACME", "Acme Ltd", "ACMEX" }.Select(text => new TableRow(new TableCell(MakeParagraph(text)))));
             string path = MakeDocx(input, "letter.docx", new Paragraph(MakeRun("Dear Mr Smi"), MakeRun("th", new Bold())), table);
+            string old = FormDriver.WriteFile(input, "old.doc", "Word 97 Acme text");
             Form form = FormDriver.OpenTool("Word_Find_and_Replace");
             FormDriver.SetText(form, "InputPath", input);
-            FormDriver.SetText(form, "FindList", "Smith|Jones\nacme|Globex");
+            FormDriver.SetText(form, "FindList", "Smith|Jones\nDear\nacme|Globex");
 
             FormDriver.Click(form);
 
             Body body = ReadBody(path, out _);
             Assert.Equal("Dear Mr Jones", body.Elements<Paragraph>().First().InnerText);
             Assert.Equal(new[] { "Globex", "Globex Ltd", "ACMEX" }, body.Descendants<TableCell>().Select(cell => cell.InnerText));
-            Assert.Equal(4, FormDriver.ReadCsv(Path.Combine(input, "Word Find and Replace.csv")).Count);
+            var rows = FormDriver.ReadCsv(Path.Combine(input, "Word Find and Replace.csv"));
+            Assert.Equal(5, rows.Count);
+            string[] failed = rows.Single(row => row[1] == old);
+            Assert.Equal("old.doc", failed[0]);
+            Assert.NotEqual("", failed[3]);
             form.Close();
         }
 
