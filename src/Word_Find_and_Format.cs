@@ -81,7 +81,8 @@ namespace Swift_Toolkit
 
             try
             {
-                fileArray = Directory.GetFiles(inputPath, "*.doc*", SearchOption.AllDirectories);
+                // The "~$" owner files that Word keeps beside open documents are left out.
+                fileArray = Array.FindAll(Directory.GetFiles(inputPath, "*.doc*", SearchOption.AllDirectories), file => !Path.GetFileName(file).StartsWith("~$"));
                 FindAndFormat(inputPath, fileArray, findArray, bold, italicise, underline, strikethrough, highlight, highlightColour);
             }
             catch (Exception ex)
@@ -101,8 +102,8 @@ namespace Swift_Toolkit
         }
 
         /// <summary>
-        /// Logs one CSV row per match, not per file. A file with no matches or one that throws adds
-        /// no row, so errors are counted but never named in the CSV.
+        /// Logs one CSV row per match, not per file. A file with no matches adds no row; one that
+        /// throws is counted and adds a row with the reason.
         /// </summary>
         void FindAndFormat(string inputPath, string[] fileArray, string[] findArray, bool bold, bool italicise, bool underline, bool strikethrough, bool highlight, System.Drawing.Color highlightColour)
         {
@@ -114,10 +115,11 @@ namespace Swift_Toolkit
             int errorCount = 0;
             foreach (string file in fileArray)
             {
+                WordDocument doc = null;
                 try
                 {
                     SwiftBank.ProgressSpinnerManager(progressPanel1, "Searching Document", Path.GetFileName(file), true);
-                    WordDocument doc = new WordDocument(file);
+                    doc = new WordDocument(file);
                     foreach (string find in findArray)
                     {
                         SwiftBank.ProgressSpinnerManager(progressPanel1, "Searching Document", Path.GetFileName(file) + " - " + find, true);
@@ -176,15 +178,25 @@ namespace Swift_Toolkit
                     // phrase jumps to the catch before this line, so that file keeps none of its
                     // changes.
                     doc.Save(file);
-                    doc.Close();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    DataRow row = CSVTable.NewRow();
+                    row[0] = Path.GetFileName(file);
+                    row[1] = file;
+                    row[3] = ex.Message;
+                    CSVTable.Rows.Add(row);
                     errorCount = errorCount + 1;
+                }
+                finally
+                {
+                    if (doc != null)
+                    {
+                        doc.Close();
+                    }
                 }
             }
 
-            // The error message points to the CSV, but failed files have no rows there.
             SwiftBank.ProgressSpinnerManager(progressPanel1, "Finishing", "", true);
             if (errorCount > 0)
             {

@@ -57,8 +57,8 @@ namespace Swift_Toolkit
             try
             {
                 // The pattern also matches .docx and .docm files, and files in every subfolder are
-                // included.
-                fileArray = Directory.GetFiles(inputPath, "*.doc*", SearchOption.AllDirectories);
+                // included; the "~$" owner files that Word keeps beside open documents are left out.
+                fileArray = Array.FindAll(Directory.GetFiles(inputPath, "*.doc*", SearchOption.AllDirectories), file => !Path.GetFileName(file).StartsWith("~$"));
                 FindAndReplace(inputPath, fileArray, findArray);
             }
             catch (Exception ex)
@@ -87,16 +87,22 @@ namespace Swift_Toolkit
 
             foreach (string path in fileArray)
             {
+                WordDocument document = null;
                 //Load the Word document
                 try
                 {
                     SwiftBank.ProgressSpinnerManager(progressPanel1, "Searching Document", Path.GetFileName(path), true);
-                    WordDocument document = new WordDocument(path);
+                    document = new WordDocument(path);
 
                     foreach (string find in findArray)
                     {
                         //Find and Replace the text in the Word document
                         string[] responsePairs = find.Split('|');
+                        // An entry without a "|" names no replacement, so it is skipped.
+                        if (responsePairs.Length < 2)
+                        {
+                            continue;
+                        }
                         SwiftBank.ProgressSpinnerManager(progressPanel1, "Searching Document", Path.GetFileName(path) + " - " + responsePairs[0], true);
 
                         // The search ignores case and matches whole words only, so a phrase inside
@@ -123,13 +129,24 @@ namespace Swift_Toolkit
                     // The document is saved only after every phrase has been processed. If any
                     // step throws, none of that document's replacements are written.
                     document.Save(path);
-                    document.Close();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // A failure affects only the current document. The loop carries on with the
-                    // next file.
+                    // A failure affects only the current document: it is logged with its reason and
+                    // the loop carries on with the next file.
+                    DataRow dataRow = dt.NewRow();
+                    dataRow[0] = Path.GetFileName(path);
+                    dataRow[1] = path;
+                    dataRow[3] = ex.Message;
+                    dt.Rows.Add(dataRow);
                     errorCount++;
+                }
+                finally
+                {
+                    if (document != null)
+                    {
+                        document.Close();
+                    }
                 }
             }
 
