@@ -52,8 +52,9 @@ namespace Swift_Toolkit
             try
             {
                 // The "*.xl*" pattern matches any extension beginning with .xl, for example .xls,
-                // .xlsx and .xlsm, in every subfolder.
-                fileArray = Directory.GetFiles(path, "*.xl*", SearchOption.AllDirectories);
+                // .xlsx and .xlsm, in every subfolder; the "~$" owner files that Excel keeps beside
+                // open workbooks are left out.
+                fileArray = Array.FindAll(Directory.GetFiles(path, "*.xl*", SearchOption.AllDirectories), file => !Path.GetFileName(file).StartsWith("~$"));
                 Start(path, fileArray);
             }
             catch (Exception ex)
@@ -105,13 +106,17 @@ namespace Swift_Toolkit
                         //Load target document
                         IWorkbook workbook = application.Workbooks.Open(filePath, ExcelOpenType.Automatic);
 
+                        // Table and style names must be unique within a workbook, so those made for
+                        // each sheet carry its number.
+                        int sheetNumber = 0;
                         foreach (IWorksheet worksheet in workbook.Worksheets)
                         {
+                            sheetNumber++;
                             // Each sheet's whole used range, including its first row, becomes a
-                            // table named "Table".
-                            IListObject table = worksheet.ListObjects.Create("Table", worksheet[worksheet.UsedRange.Address]);
+                            // table named "Table" followed by the sheet's number.
+                            IListObject table = worksheet.ListObjects.Create("Table" + sheetNumber, worksheet[worksheet.UsedRange.Address]);
 
-                            IStyle NewStyle = workbook.Styles.Add("NewStyle");
+                            IStyle NewStyle = workbook.Styles.Add("NewStyle" + sheetNumber);
                             NewStyle.Font.Color = ExcelKnownColors.Black;
                             NewStyle.Font.FontName = "Arial";
                             NewStyle.Font.Size = 10;
@@ -124,7 +129,7 @@ namespace Swift_Toolkit
                             worksheet.UsedRange.AutofitRows();
                             worksheet.UsedRange.WrapText = true;
                             
-                            IStyle BlackHeader = workbook.Styles.Add("Header");
+                            IStyle BlackHeader = workbook.Styles.Add("Header" + sheetNumber);
                             BlackHeader.Font.Color = ExcelKnownColors.White;
                             BlackHeader.Color = System.Drawing.Color.Black;
                             BlackHeader.Font.Bold = true;
