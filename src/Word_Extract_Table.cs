@@ -28,9 +28,9 @@ namespace Swift_Toolkit
         }
 
         /// <summary>
-        /// The work runs on a background thread so the window stays responsive; the controls are
-        /// disabled there, not here, so a second click before the thread starts can still launch a
-        /// second run.
+        /// The work runs on a background thread so the window stays responsive; the thread disables
+        /// the controls, but Run is disabled here already, so a second click before the thread
+        /// starts cannot launch a second run.
         /// </summary>
         private void Run_Click(System.Object sender, System.EventArgs e)
         {
@@ -44,6 +44,7 @@ namespace Swift_Toolkit
             }
             if (inputPathValid == true)
             {
+                SwiftBank.UIChange(Run, false);
                 Thread thread = new Thread(SetUp);
                 thread.IsBackground = true;
                 thread.Start();
@@ -66,8 +67,9 @@ namespace Swift_Toolkit
             try
             {
                 // The "*.doc*" pattern matches .doc and .docx, and also any other extension
-                // starting with .doc; subfolders are included.
-                fileArray = Directory.GetFiles(inputPath, "*.doc*", SearchOption.AllDirectories);
+                // starting with .doc; subfolders are included. The "~$" owner files that Word keeps
+                // beside open documents are left out.
+                fileArray = Array.FindAll(Directory.GetFiles(inputPath, "*.doc*", SearchOption.AllDirectories), file => !Path.GetFileName(file).StartsWith("~$"));
                 ExtractTables(inputPath, fileArray);
             }
             catch (Exception ex)
@@ -105,8 +107,9 @@ namespace Swift_Toolkit
                 {   
                     Syncfusion.DocIO.DLS.WordDocument doc = new Syncfusion.DocIO.DLS.WordDocument(file);
 
-                    //Initialize Excel Engine to hold table data
-                    Syncfusion.XlsIO.ExcelEngine engine = new Syncfusion.XlsIO.ExcelEngine();
+                    //Initialize Excel Engine to hold table data; it and its workbook are disposed
+                    //when this file is done, even when the save throws
+                    using Syncfusion.XlsIO.ExcelEngine engine = new Syncfusion.XlsIO.ExcelEngine();
                     Syncfusion.XlsIO.IApplication xlsApp = engine.Excel;
 
                     Syncfusion.XlsIO.IWorkbook workbook = xlsApp.Workbooks.Create();
@@ -149,6 +152,7 @@ namespace Swift_Toolkit
                             count++; //Next Table (Work Sheet)
                         }
                     }
+                    doc.Close();
                     //Save table as Excel file.
                     workbook.SaveAs(Path.GetDirectoryName(file) + @"\" + Path.GetFileNameWithoutExtension(file) + "_TABLES.xlsx", Syncfusion.XlsIO.ExcelSaveType.SaveAsXLS);
                     // The count covers tables in every section; a file with no tables still saves
