@@ -160,6 +160,13 @@ namespace Swift_Toolkit
                     //Iterate the bookmark collection
                     foreach (PdfLoadedBookmark loadedbookmark in bookmarks)
                     {
+                        // A bookmark that opens no page of this document (a web address, an
+                        // action) marks no range, so it is skipped.
+                        if (loadedbookmark.Destination == null)
+                        {
+                            continue;
+                        }
+
                         var row = dt.NewRow();
 
                         //Add bookmark data
@@ -191,8 +198,9 @@ namespace Swift_Toolkit
                             // End page of row i is one before the next bookmark's start page; for
                             // the last row i + 1 is out of range and the catch gives the
                             // document's page count instead. Example: starts 1, 5, 9 in a 12-page
-                            // file give ranges 1-4, 5-8, 9-12.
-                            dt.Rows[i][4] = Convert.ToInt32(dt.Rows[i + 1][3]) - 1;
+                            // file give ranges 1-4, 5-8, 9-12. A next bookmark on the same or an
+                            // earlier page leaves row i its start page alone.
+                            dt.Rows[i][4] = Math.Max(Convert.ToInt32(dt.Rows[i][3]), Convert.ToInt32(dt.Rows[i + 1][3]) - 1);
 
                         } 
                         catch

@@ -44,6 +44,7 @@ namespace Toolkit.Tests
             FormDriver.WriteFile(all, "letter.docx", "d");
             FormDriver.WriteFile(all, "sub/book.xlsx", "x");
             FormDriver.WriteFile(all, "sub/deeper/mail.msg", "m");
+            FormDriver.WriteFile(all, "scan.pdf", "p");
             // A folder where its placeholder would go makes this one fail.
             FormDriver.WriteFile(all, "clash.docx", "c");
             Directory.CreateDirectory(Path.Combine(all, "clash.pdf"));
@@ -69,10 +70,11 @@ namespace Toolkit.Tests
 
             FormDriver.Click(form);
 
-            Assert.Equal(new[] { "book.pdf", "clash.docx", "letter.pdf", "mail.pdf" }, Directory.GetFiles(all, "*", SearchOption.AllDirectories)
+            Assert.Equal(new[] { "book.pdf", "clash.docx", "letter.pdf", "mail.pdf", "scan.pdf.pdf" }, Directory.GetFiles(all, "*", SearchOption.AllDirectories)
                 .Select(Path.GetFileName).Where(name => name != "Create Placeholders.csv").OrderBy(name => name));
+            Assert.Equal(new[] { "scan.pdf", "Document", "could" }, PdfWords(Path.Combine(all, "scan.pdf.pdf")).Take(3));
             var rows = FormDriver.ReadCsv(Path.Combine(all, "Create Placeholders.csv"));
-            Assert.Equal(5, rows.Count);
+            Assert.Equal(6, rows.Count);
             string[] failed = rows.Single(row => row[0] == "clash.docx");
             Assert.Contains("clash.pdf", failed[2]);
             Assert.Equal("", failed[3]);

@@ -97,6 +97,20 @@ namespace Toolkit.Tests
                 @"\b[A-Za-z0-9._%+-]+@[A-Za-z0-9.-]+\.[A-Za-z]{2,}\b",
             }, FormDriver.Find<TextBox>(form, "RegexProfiles").Lines.Where(line => line.Length > 0));
             form.Close();
+
+            // The Dates profile finds a date written with hyphens.
+            form = FormDriver.OpenTool("Regex_Search");
+            FormDriver.Find<Button>(form, "Profiles").PerformClick();
+            dialog = Application.OpenForms.Cast<Form>().Last();
+            FormDriver.Find<CheckedListBox>(dialog, "RegexList").SetItemChecked(0, true);
+            dialog.Close();
+            FormDriver.Pump(100);
+            string input = FormDriver.NewFolder();
+            FormDriver.WriteFile(input, "dates.txt", "Signed 05-Mar-2021 by both parties.");
+            FormDriver.SetText(form, "InputPath", input);
+            FormDriver.Click(form);
+            form.Close();
+            Assert.Equal(new[] { "05-Mar-2021" }, FormDriver.ReadCsv(Path.Combine(input, "Regex Search.csv")).Skip(1).Select(r => r[3]));
         }
     }
 }

@@ -11,7 +11,8 @@ namespace Toolkit.Tests
     public class SplitAndHyperlinkPdfTests
     {
         /// <summary>
-        /// A PDF with one paragraph a page, and a top-level bookmark to each page whose title is not null.
+        /// A PDF with one paragraph a page, and top-level bookmarks to each page whose titles are not null:
+        /// titles split on '|' give several bookmarks to the page, and a title that starts with "http" opens that address instead.
         /// </summary>
         private static void MakePdf(string path, string[] pages, params string[] bookmarks)
         {
@@ -26,7 +27,11 @@ namespace Toolkit.Tests
                     document.Add(new Paragraph(pages[i]));
                     if (i < bookmarks.Length && bookmarks[i] != null)
                     {
-                        new PdfOutline(writer.DirectContent.RootOutline, PdfAction.GotoLocalPage(i + 1, new PdfDestination(PdfDestination.FIT), writer), bookmarks[i]);
+                        foreach (string title in bookmarks[i].Split('|'))
+                        {
+                            PdfAction action = title.StartsWith("http") ? new PdfAction(title) : PdfAction.GotoLocalPage(i + 1, new PdfDestination(PdfDestination.FIT), writer);
+                            new PdfOutline(writer.DirectContent.RootOutline, action, title);
+                        }
                     }
                 }
                 document.Close();
@@ -70,11 +75,18 @@ namespace Toolkit.Tests
                 Assert.Equal("Page two|Page three", PdfText(files.Single(file => file.Contains("0002") || file.EndsWith("Body.pdf"))));
             }
             MakePdf(Path.Combine(input, "memo.pdf"), new[] { "Memo" }, "Note");
+            // Two bookmarks on one page, and one that opens a web address and no page.
+            MakePdf(Path.Combine(input, "mixed.pdf"), new[] { "Cover", "Summary", "Annex" }, "Front|Overview", "https://example.com", "Annex");
             FormDriver.Click(form);
+            Assert.Empty(FormDriver.Messages);
             var rows = FormDriver.ReadCsv(Path.Combine(input, "Swift Split By Bookmarks.csv"));
-            Assert.Equal(5, rows.Count);
+            Assert.Equal(8, rows.Count);
             Assert.Contains(rows, row => row.SequenceEqual(new[] { "book.pdf", "0003", "End", "4", "4" }));
             Assert.Contains(rows, row => row.SequenceEqual(new[] { "memo.pdf", "0001", "Note", "1", "1" }));
+            Assert.Contains(rows, row => row.SequenceEqual(new[] { "mixed.pdf", "0001", "Front", "1", "1" }));
+            Assert.Contains(rows, row => row.SequenceEqual(new[] { "mixed.pdf", "0002", "Overview", "1", "2" }));
+            Assert.Contains(rows, row => row.SequenceEqual(new[] { "mixed.pdf", "0003", "Annex", "3", "3" }));
+            Assert.Equal("Cover|Summary", PdfText(Path.Combine(FormDriver.Find<Control>(form, "OutputPath").Text, "Overview.pdf")));
             form.Close();
         }
 
