@@ -58,6 +58,11 @@ namespace Swift_Toolkit
 
             }
 
+            else if (CheckIfPathIsValid(OutputPath) == false)
+            {
+                CustomErrorMessage("Error", "Output path not found.");
+                CustomErrorMessage("Error", OutputPath.Text);
+            }
 
             else if (test == true)
 
@@ -254,6 +259,7 @@ namespace Swift_Toolkit
 
                         }
 
+                        outputPDF.Close(true);
 
 
                     }
@@ -262,6 +268,8 @@ namespace Swift_Toolkit
 
 
                 }
+
+                loadedDocument.Close(true);
 
                 // The index goes to the input folder, not the output folder, under one fixed name,
                 // and holds the rows of every file split so far.

@@ -1,6 +1,7 @@
 // Stand-in for Syncfusion.Pdf.PdfDocument (a new PDF of pages imported from loaded ones): iTextSharp copies the pages.
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using iTextSharp.text.pdf;
 using Syncfusion.Pdf.Parsing;
 
@@ -35,6 +36,15 @@ namespace Syncfusion.Pdf
                 }
                 document.Close();
             }
+        }
+
+        public void Close(bool completely)
+        {
+            foreach (PdfReader reader in pages.Select(page => page.Key).Distinct())
+            {
+                reader.Close();
+            }
+            pages.Clear();
         }
     }
 }
