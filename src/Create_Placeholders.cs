@@ -101,6 +101,12 @@ namespace Swift_Toolkit
                 try
                 {
                     string extension = Path.GetExtension(filePath);
+                    // A PDF keeps its own extension too ("b.pdf.pdf"), so its placeholder is not
+                    // written over it.
+                    if (extension.Equals(".pdf", StringComparison.OrdinalIgnoreCase))
+                    {
+                        extension = "";
+                    }
                     // Keeps the file's folder and base name and swaps only the extension, so the
                     // PDF lands next to the original. Example: "C:\In\a\b.docx" under "C:\In"
                     // gives "C:\In" + "\a\b" + ".pdf". Assumes every path from GetFiles starts
@@ -126,12 +132,14 @@ namespace Swift_Toolkit
                         CharacterProperties cp = server.Document.BeginUpdateCharacters(range);
                         cp.FontSize = 20;
                         cp.FontName = "Arial";
+                        server.Document.EndUpdateCharacters(cp);
 
                         //Error
                         range = server.Document.Paragraphs[4].Range;
                         cp = server.Document.BeginUpdateCharacters(range);
                         cp.FontSize = 12;
                         cp.FontName = "Arial";
+                        server.Document.EndUpdateCharacters(cp);
 
 
                         //Output

@@ -166,5 +166,12 @@ namespace DevExpress.XtraRichEdit.API.Native
         {
             return new CharacterProperties(range);
         }
+
+        /// <summary>
+        /// Nothing is left to do: each setting has applied to its range already.
+        /// </summary>
+        public void EndUpdateCharacters(CharacterProperties properties)
+        {
+        }
     }
 }
