@@ -35,7 +35,7 @@ namespace Swift_Toolkit
                 // The extra "\r\n" before the final newline leaves an empty line in the memo, and
                 // that empty line becomes its own pattern if blank lines are kept when the memo is
                 // split.
-                returnProfiles += @"\d{2}/\d{2}/\d{4}" + Environment.NewLine + @"\d{4}-\d{2}-\d{2}" + Environment.NewLine + @"[A-Za-z]{3}\s\d{2},\s\d{4}" + Environment.NewLine + @"\d{2}\-s[A-Za-z]{3}\-\s\d{4}""" + Environment.NewLine + @"\d{2}\s[A-Za-z]{3}\.\s\d{4}" + Environment.NewLine + @"\d{1,2}\s(?:January|February|March|April|May|June|July|August|September|October|November|December)\s\d{4}" + "\r\n" + Environment.NewLine;
+                returnProfiles += @"\d{2}/\d{2}/\d{4}" + Environment.NewLine + @"\d{4}-\d{2}-\d{2}" + Environment.NewLine + @"[A-Za-z]{3}\s\d{2},\s\d{4}" + Environment.NewLine + @"\d{2}\-\s?[A-Za-z]{3}\-\s?\d{4}" + Environment.NewLine + @"\d{2}\s[A-Za-z]{3}\.\s\d{4}" + Environment.NewLine + @"\d{1,2}\s(?:January|February|March|April|May|June|July|August|September|October|November|December)\s\d{4}" + "\r\n" + Environment.NewLine;
             }
             if (RegexList.Items[1].CheckState == CheckState.Checked)
             {
