@@ -102,12 +102,14 @@ namespace Swift_Toolkit
                 SwiftBank.ProgressSpinnerManager(progressPanel1, "Searching Files", Path.GetFileName(file), true);
                 // Each file has its own try block, so one bad file adds an error row and the loop
                 // moves on to the next file.
+                PdfLoadedDocument pdf = null;
+                WordDocument doc = null;
                 try
                 {
                     //PDF
                     if (getExtension == ".pdf")
                     {
-                        PdfLoadedDocument pdf = new PdfLoadedDocument(file);
+                        pdf = new PdfLoadedDocument(file);
                         PdfLoadedPageCollection pages = pdf.Pages;
                         foreach (PdfLoadedPage page in pages)
                         {
@@ -185,13 +187,14 @@ namespace Swift_Toolkit
                     //Word
                     if (getExtension.Contains(".doc"))
                     {
-                        WordDocument doc = new WordDocument(file);
+                        doc = new WordDocument(file);
 
                         //Find all occurence of the regular expression
                         foreach (string filter in regexArray)
                         {
                             // An invalid pattern throws at this point, and the catch below then
-                            // records an error row for this file instead of any matches.
+                            // closes the file and records an error row for it instead of any
+                            // matches.
                             Regex regex = new Regex(filter);
 
                             // FindAll returns null when nothing matches, which is why the null
@@ -245,6 +248,10 @@ namespace Swift_Toolkit
                 }
                 catch (Exception ex)
                 {
+                    // A PDF or Word file that failed while open skipped its Close above.
+                    pdf?.Close(true);
+                    doc?.Close();
+
                     // The error message fills both the pattern column and the match column, so
                     // error rows show up in the CSV alongside real matches.
                     DataRow dr = schemaDatatable.NewRow();
