@@ -139,9 +139,9 @@ namespace Swift_Toolkit
                 {
                     SwiftBank.ProgressSpinnerManager(progressPanel1, "Resizing PDF", fileName, true);
 
-                    Stream fileStream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read);
+                    using Stream fileStream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read);
                     string outFile = SwiftBank.CalculateOutputFilePath(outputPath, inputPath, file);
-                    Stream outStream = new FileStream(outFile, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+                    using Stream outStream = new FileStream(outFile, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
                     PdfReader reader = new PdfReader(fileStream);
                     PdfStamper stamper = new PdfStamper(reader, outStream);
 

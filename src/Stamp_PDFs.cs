@@ -128,15 +128,15 @@ namespace Swift_Toolkit
                 {
                     SwiftBank.ProgressSpinnerManager(this.progressPanel1, "Stamping Files", currentFileName, true);
 
-                    // Each file's streams, reader and stamper are closed only on the success path.
-                    // If a page fails, the file is counted as a failure and its row keeps the
-                    // exception message.
-                    Stream inputStream = new FileStream(currentFile,
+                    // The reader and stamper are closed only on the success path; the file's
+                    // streams close as the try block ends either way. If a page fails, the file is
+                    // counted as a failure and its row keeps the exception message.
+                    using Stream inputStream = new FileStream(currentFile,
                     FileMode.Open, FileAccess.Read, FileShare.Read);
 
                     string outputPdfPath = SwiftBank.CalculateOutputFilePath(outputPath, inputPath, currentFile);
 
-                    Stream outputStream = new FileStream(outputPdfPath,
+                    using Stream outputStream = new FileStream(outputPdfPath,
                     FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
 
 

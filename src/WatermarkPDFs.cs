@@ -123,12 +123,12 @@ namespace Swift_Toolkit
                     SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Stamping Files", fileName, true);
                     // FileShare.Read lets other programs keep reading the input PDF while it is
                     // open here.
-                    Stream pdf = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                    using Stream pdf = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
                     // The output path is built from the input file's position under the input
                     // root, so the folder layout of the input tree is repeated under the output
                     // folder.
                     string outputFilePath = SwiftToolkit.SwiftBank.CalculateOutputFilePath(outputPath, inputPath, filePath);
-                    Stream pdfOutput = new FileStream(outputFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+                    using Stream pdfOutput = new FileStream(outputFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
                     iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(pdf);
                     iTextSharp.text.pdf.PdfStamper stamper = new iTextSharp.text.pdf.PdfStamper(reader, pdfOutput);
 
