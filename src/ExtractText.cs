@@ -53,7 +53,9 @@ namespace Swift_Toolkit
                 // not picked up during this run. An exception while listing ends the whole run
                 // here with no report.
                 fileArray = Directory.GetFiles(iPath, "*.*", SearchOption.AllDirectories);
-                this.TextExtraction(iPath, fileArray);
+                // The root goes on without a trailing separator, as the load paths count the
+                // file's folder from its end.
+                this.TextExtraction(iPath.TrimEnd('\\', '/'), fileArray);
             }
             catch (Exception ex)
             {
