@@ -34,6 +34,10 @@ namespace Swift_Toolkit
                 SwiftToolkit.SwiftBank.CustomErrorMessage("Error", "Input path not found.");
                 SwiftToolkit.SwiftBank.CustomErrorMessage("Error", InputPath.Text);
             }
+            else if (OutputPath.Text.Trim().Length == 0)
+            {
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", "Output path not found.");
+            }
             else if (pathValidity)
             {
                 // The OCR runs off the UI thread, and IsBackground lets the app exit even while a

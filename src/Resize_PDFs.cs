@@ -56,6 +56,10 @@ namespace Swift_Toolkit
                 SwiftBank.CustomErrorMessage("Error", "Input path not found.");
                 SwiftBank.CustomErrorMessage("Error", InputPath.Text);
             }
+            else if (OutputPath.Text.Trim().Length == 0)
+            {
+                SwiftBank.CustomErrorMessage("Error", "Output path not found.");
+            }
             else if (path == true)
             {
                 // The batch runs off the UI thread so the form stays responsive. As a background

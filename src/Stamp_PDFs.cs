@@ -22,12 +22,16 @@ namespace Swift_Toolkit
         {
             bool passesCheck = SwiftBank.CheckIfPathIsValid(this.InputPath);
 
-            // The run only starts if the input path passes the check. The output path is not
-            // checked here.
+            // The run only starts if the input path passes the check and an output path is given;
+            // a missing output folder is created as files are written.
             if (!passesCheck)
             {
                 SwiftBank.CustomErrorMessage("Error", "Input path not found.");
                 SwiftBank.CustomErrorMessage("Error", this.InputPath.Text);
+            }
+            else if (this.OutputPath.Text.Trim().Length == 0)
+            {
+                SwiftBank.CustomErrorMessage("Error", "Output path not found.");
             }
             else if (passesCheck)
             {

@@ -181,12 +181,17 @@ namespace Swift_Toolkit
         {
             bool isInputValid = SwiftToolkit.SwiftBank.CheckIfPathIsValid(InputPath);
 
-            // The stamping thread is started only when the input path checks as valid. Otherwise
-            // two messages are shown: one with the error and one with the path that was entered.
+            // The stamping thread is started only when the input path checks as valid and an output
+            // path is given. A bad input path shows two messages: one with the error and one with
+            // the path that was entered.
             if (isInputValid == false)
             {
                 SwiftToolkit.SwiftBank.CustomErrorMessage("Error", "Input path not found.");
                 SwiftToolkit.SwiftBank.CustomErrorMessage("Error", InputPath.Text);
+            }
+            else if (OutputPath.Text.Trim().Length == 0)
+            {
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", "Output path not found.");
             }
             else if (isInputValid == true)
             {
