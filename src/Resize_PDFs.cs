@@ -56,6 +56,10 @@ namespace Swift_Toolkit
                 SwiftBank.CustomErrorMessage("Error", "Input path not found.");
                 SwiftBank.CustomErrorMessage("Error", InputPath.Text);
             }
+            else if (OutputPath.Text.Trim().Length == 0)
+            {
+                SwiftBank.CustomErrorMessage("Error", "Output path not found.");
+            }
             else if (path == true)
             {
                 // The batch runs off the UI thread so the form stays responsive. As a background
@@ -139,9 +143,9 @@ namespace Swift_Toolkit
                 {
                     SwiftBank.ProgressSpinnerManager(progressPanel1, "Resizing PDF", fileName, true);
 
-                    Stream fileStream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read);
+                    using Stream fileStream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read);
                     string outFile = SwiftBank.CalculateOutputFilePath(outputPath, inputPath, file);
-                    Stream outStream = new FileStream(outFile, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+                    using Stream outStream = new FileStream(outFile, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
                     PdfReader reader = new PdfReader(fileStream);
                     PdfStamper stamper = new PdfStamper(reader, outStream);
 

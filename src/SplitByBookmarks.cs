@@ -58,6 +58,11 @@ namespace Swift_Toolkit
 
             }
 
+            else if (CheckIfPathIsValid(OutputPath) == false)
+            {
+                CustomErrorMessage("Error", "Output path not found.");
+                CustomErrorMessage("Error", OutputPath.Text);
+            }
 
             else if (test == true)
 
@@ -160,6 +165,13 @@ namespace Swift_Toolkit
                     //Iterate the bookmark collection
                     foreach (PdfLoadedBookmark loadedbookmark in bookmarks)
                     {
+                        // A bookmark that opens no page of this document (a web address, an
+                        // action) marks no range, so it is skipped.
+                        if (loadedbookmark.Destination == null)
+                        {
+                            continue;
+                        }
+
                         var row = dt.NewRow();
 
                         //Add bookmark data
@@ -191,8 +203,9 @@ namespace Swift_Toolkit
                             // End page of row i is one before the next bookmark's start page; for
                             // the last row i + 1 is out of range and the catch gives the
                             // document's page count instead. Example: starts 1, 5, 9 in a 12-page
-                            // file give ranges 1-4, 5-8, 9-12.
-                            dt.Rows[i][4] = Convert.ToInt32(dt.Rows[i + 1][3]) - 1;
+                            // file give ranges 1-4, 5-8, 9-12. A next bookmark on the same or an
+                            // earlier page leaves row i its start page alone.
+                            dt.Rows[i][4] = Math.Max(Convert.ToInt32(dt.Rows[i][3]), Convert.ToInt32(dt.Rows[i + 1][3]) - 1);
 
                         } 
                         catch
@@ -246,6 +259,7 @@ namespace Swift_Toolkit
 
                         }
 
+                        outputPDF.Close(true);
 
 
                     }
@@ -254,6 +268,8 @@ namespace Swift_Toolkit
 
 
                 }
+
+                loadedDocument.Close(true);
 
                 // The index goes to the input folder, not the output folder, under one fixed name,
                 // and holds the rows of every file split so far.

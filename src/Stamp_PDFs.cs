@@ -22,12 +22,16 @@ namespace Swift_Toolkit
         {
             bool passesCheck = SwiftBank.CheckIfPathIsValid(this.InputPath);
 
-            // The run only starts if the input path passes the check. The output path is not
-            // checked here.
+            // The run only starts if the input path passes the check and an output path is given;
+            // a missing output folder is created as files are written.
             if (!passesCheck)
             {
                 SwiftBank.CustomErrorMessage("Error", "Input path not found.");
                 SwiftBank.CustomErrorMessage("Error", this.InputPath.Text);
+            }
+            else if (this.OutputPath.Text.Trim().Length == 0)
+            {
+                SwiftBank.CustomErrorMessage("Error", "Output path not found.");
             }
             else if (passesCheck)
             {
@@ -128,15 +132,15 @@ namespace Swift_Toolkit
                 {
                     SwiftBank.ProgressSpinnerManager(this.progressPanel1, "Stamping Files", currentFileName, true);
 
-                    // Each file's streams, reader and stamper are closed only on the success path.
-                    // If a page fails, the file is counted as a failure and its row keeps the
-                    // exception message.
-                    Stream inputStream = new FileStream(currentFile,
+                    // The reader and stamper are closed only on the success path; the file's
+                    // streams close as the try block ends either way. If a page fails, the file is
+                    // counted as a failure and its row keeps the exception message.
+                    using Stream inputStream = new FileStream(currentFile,
                     FileMode.Open, FileAccess.Read, FileShare.Read);
 
                     string outputPdfPath = SwiftBank.CalculateOutputFilePath(outputPath, inputPath, currentFile);
 
-                    Stream outputStream = new FileStream(outputPdfPath,
+                    using Stream outputStream = new FileStream(outputPdfPath,
                     FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
 
 

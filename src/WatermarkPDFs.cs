@@ -123,12 +123,12 @@ namespace Swift_Toolkit
                     SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Stamping Files", fileName, true);
                     // FileShare.Read lets other programs keep reading the input PDF while it is
                     // open here.
-                    Stream pdf = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                    using Stream pdf = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
                     // The output path is built from the input file's position under the input
                     // root, so the folder layout of the input tree is repeated under the output
                     // folder.
                     string outputFilePath = SwiftToolkit.SwiftBank.CalculateOutputFilePath(outputPath, inputPath, filePath);
-                    Stream pdfOutput = new FileStream(outputFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+                    using Stream pdfOutput = new FileStream(outputFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
                     iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(pdf);
                     iTextSharp.text.pdf.PdfStamper stamper = new iTextSharp.text.pdf.PdfStamper(reader, pdfOutput);
 
@@ -181,12 +181,17 @@ namespace Swift_Toolkit
         {
             bool isInputValid = SwiftToolkit.SwiftBank.CheckIfPathIsValid(InputPath);
 
-            // The stamping thread is started only when the input path checks as valid. Otherwise
-            // two messages are shown: one with the error and one with the path that was entered.
+            // The stamping thread is started only when the input path checks as valid and an output
+            // path is given. A bad input path shows two messages: one with the error and one with
+            // the path that was entered.
             if (isInputValid == false)
             {
                 SwiftToolkit.SwiftBank.CustomErrorMessage("Error", "Input path not found.");
                 SwiftToolkit.SwiftBank.CustomErrorMessage("Error", InputPath.Text);
+            }
+            else if (OutputPath.Text.Trim().Length == 0)
+            {
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", "Output path not found.");
             }
             else if (isInputValid == true)
             {
