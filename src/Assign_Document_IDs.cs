@@ -283,9 +283,10 @@ namespace Swift_Toolkit
                         }
 
                         // This only shows a message; the loop goes on and the box keeps counting
-                        // past box2, so the message fires once, when the box reaches box2, and
-                        // later IDs use box values at or above box2.
-                        if (box1valCycle == box2val)
+                        // past box2. The message fires once, on the file that moves the box onto
+                        // box2 (folder and page are back at their starts then), and later IDs use
+                        // box values at or above box2.
+                        if (box1valCycle == box2val && folder1valCycle == folder1val && page1valCycle == page1val)
                         {
                             SwiftBank.CustomErrorMessage("Error", "Box value has been exceded!");
                         }
@@ -364,7 +365,7 @@ namespace Swift_Toolkit
                             box1valCycle++;
                         }
 
-                        if(box1valCycle == box2val)
+                        if(box1valCycle == box2val && folder1valCycle == folder1val && page1valCycle == page1val)
                         {
                             SwiftBank.CustomErrorMessage("Error", "Box value has been exceded!");
                         }
