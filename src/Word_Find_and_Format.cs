@@ -190,10 +190,7 @@ namespace Swift_Toolkit
                 }
                 finally
                 {
-                    if (doc != null)
-                    {
-                        doc.Close();
-                    }
+                    doc?.Close();
                 }
             }
 

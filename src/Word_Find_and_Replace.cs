@@ -143,10 +143,7 @@ namespace Swift_Toolkit
                 }
                 finally
                 {
-                    if (document != null)
-                    {
-                        document.Close();
-                    }
+                    document?.Close();
                 }
             }
 
