@@ -56,13 +56,13 @@ namespace Swift_Toolkit
         /// <param name="e"></param>
         private void Run_Click(object sender, EventArgs e)
         {
-            bool True = SwiftToolkit.SwiftBank.CheckIfPathIsValid(InputPath);
-            if (True == false)
+            bool inputPathValid = SwiftToolkit.SwiftBank.CheckIfPathIsValid(InputPath);
+            if (inputPathValid == false)
             {
                 SwiftToolkit.SwiftBank.CustomErrorMessage("Error", "Input path not found.");
                 SwiftToolkit.SwiftBank.CustomErrorMessage("Error", this.InputPath.Text);
             }
-            if (True == true)
+            if (inputPathValid == true)
             {
                 // The work runs on a background thread so the form keeps painting the progress
                 // panel. IsBackground lets the process exit if the form closes mid-run.
@@ -103,7 +103,7 @@ namespace Swift_Toolkit
             {
                 // This also catches anything thrown by Batch, so the controls are re-enabled on
                 // either failure.
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftToolkit.SwiftBank.UIChange(InputPath, true);
                 SwiftToolkit.SwiftBank.UIChange(Run, true);
                 SwiftToolkit.SwiftBank.UIChange(InputDirectory, true);
@@ -145,8 +145,8 @@ namespace Swift_Toolkit
                 Directory.CreateDirectory(BatchPath);
                 // Fullness is measured from what is actually on disk. Skipped .txt files and
                 // failed copies do not count, and neither do files left from an earlier run.
-                int _Count = Directory.GetFiles(BatchPath, "*.*", SearchOption.AllDirectories).Length;
-                if (_Count < batchSize)
+                int filesInBatch = Directory.GetFiles(BatchPath, "*.*", SearchOption.AllDirectories).Length;
+                if (filesInBatch < batchSize)
                 {
                     // The comparison is ordinal and case-sensitive, so only lowercase ".txt" is
                     // skipped.
@@ -168,7 +168,7 @@ namespace Swift_Toolkit
                 }
                 // With a batch size of 250, when file 251 comes up, "Batch 0001" already holds
                 // 250, so the index moves to 2 and the file goes to "Batch 0002".
-                if (_Count >= batchSize)
+                if (filesInBatch >= batchSize)
                 {
                     IndexBatch++;
                     BatchPath = string.Format(NewPath, IndexBatch.ToString("D4"));
