@@ -57,22 +57,22 @@ namespace Swift_Toolkit
             SwiftBank.ProgressSpinnerManager(progressPanel1, "Setting Up", "", true);
             string iPath = SwiftBank.GetStringFromTextBox(InputPath);
             string oPath = SwiftBank.GetStringFromTextBox(OutputPath);
-            string[] m5Arr = SwiftBank.GetStringArrayFromRichText(MD5List);
+            string[] md5Array = SwiftBank.GetStringArrayFromRichText(MD5List);
             bool rename = SwiftBank.GetBoolFromCheckBox(RenameFilesBox);
             bool subfolders = SwiftBank.GetBoolFromCheckBox(RetainSubFolders);
-            string[] fArr = null;
+            string[] fileArray = null;
 
             // Any failure listing or hashing files re-enables the inputs here; failures inside the
             // match loop escape this handler.
             try
             {
-                fArr = Directory.GetFiles(iPath, "*.*", SearchOption.AllDirectories);
-                Start(iPath, oPath, fArr, m5Arr, rename, subfolders);
+                fileArray = Directory.GetFiles(iPath, "*.*", SearchOption.AllDirectories);
+                Start(iPath, oPath, fileArray, md5Array, rename, subfolders);
             }
 
             catch (Exception ex)
             {
-                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftBank.UIChange(InputPath, true);
                 SwiftBank.UIChange(Run, true);
                 SwiftBank.UIChange(InputDirectory, true);
@@ -99,7 +99,7 @@ namespace Swift_Toolkit
             table.Columns.Add("MD5");
             table.Columns.Add("Match");
             table.Columns.Add("Output Path");
-            int ec = 0;
+            int errorCount = 0;
 
             foreach (string file in fileArray)
             {
@@ -118,17 +118,17 @@ namespace Swift_Toolkit
             DataTable ordered = dv.ToTable();
             // The list is sorted but matching still scans every entry per row, so cost is rows
             // times list length.
-            Array.Sort(md5Array, delegate (string a, string b) { return a.ToString().CompareTo(b.ToString()); });
+            Array.Sort(md5Array, delegate (string a, string b) { return a.CompareTo(b); });
 
             for (int n = 0; n < ordered.Rows.Count; n++)
             {
                 SwiftBank.ProgressSpinnerManager(progressPanel1, "Checking For Matches", "", true);
 
-                foreach (string m5 in md5Array)
+                foreach (string md5 in md5Array)
                 {
                     // Case and spaces around a listed hash are ignored. A file matching two
                     // identical list entries is copied twice.
-                    if (string.Equals(m5.Trim(), ordered.Rows[n][2].ToString(), StringComparison.OrdinalIgnoreCase))
+                    if (string.Equals(md5.Trim(), ordered.Rows[n][2].ToString(), StringComparison.OrdinalIgnoreCase))
                     {
                         ordered.Rows[n][3] = "YES";
                         string file = ordered.Rows[n][1].ToString();
@@ -154,10 +154,10 @@ namespace Swift_Toolkit
                 }
             }
 
-            // ec is never incremented in this method, so this message never shows.
-            if (ec > 0)
+            // errorCount is never incremented in this method, so this message never shows.
+            if (errorCount > 0)
             {
-                SwiftBank.CustomErrorMessage("Error", "Process completed with " + ec.ToString() + " error(s). Please refer to CSV file.");
+                SwiftBank.CustomErrorMessage("Error", "Process completed with " + errorCount.ToString() + " error(s). Please refer to CSV file.");
             }
             
             // The report goes to the output folder root and includes unmatched files with empty
