@@ -66,7 +66,7 @@ namespace Swift_Toolkit
             }
             catch (Exception ex)
             {
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftToolkit.SwiftBank.UIChange(InputPath, true);
                 SwiftToolkit.SwiftBank.UIChange(Run, true);
                 SwiftToolkit.SwiftBank.UIChange(InputDirectory, true);
@@ -119,28 +119,28 @@ namespace Swift_Toolkit
                         DataRow dr = dt.NewRow();
                         string file = nameTable.Rows[i][1].ToString();
                         SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Searching " + name, "Copying " + Path.GetFileName(file), true);
-                        string parentDirectory = null;
+                        string outputFile = null;
                         if (subfolders)
                         {
-                            parentDirectory = SwiftToolkit.SwiftBank.CalculateOutputFilePath(outputPath, inputPath, file);
+                            outputFile = SwiftToolkit.SwiftBank.CalculateOutputFilePath(outputPath, inputPath, file);
                         }
                         if (!subfolders)
                         {
                             // Without subfolders all matches land flat in the output folder, so
                             // same-named files from different subfolders collide and go to the
                             // duplicate branch.
-                            parentDirectory = outputPath + "\\" + Path.GetFileName(file);
+                            outputFile = outputPath + "\\" + Path.GetFileName(file);
                         }
                         try
                         {
                             // The target path is checked before copying; File.Copy without
                             // overwrite would throw on an existing file.
-                            if (!File.Exists(parentDirectory))
+                            if (!File.Exists(outputFile))
                             {
                                 dr[0] = name;
                                 dr[1] = Path.GetFileName(file);
                                 dr[2] = file;
-                                dr[3] = parentDirectory;
+                                dr[3] = outputFile;
                                 File.Copy(file, dr[3].ToString());
                             }
                             else
@@ -160,7 +160,7 @@ namespace Swift_Toolkit
                                     // Tries name_(1), name_(2) and so on until a free path is
                                     // found; for report.pdf the first candidate is report_(1).pdf.
                                     int ln = 1;
-                                    while (File.Exists(parentDirectory))
+                                    while (File.Exists(outputFile))
                                     {
                                         string tempFileName = string.Format("{0}_({1})", Path.GetFileNameWithoutExtension(file), ln++);
                                         if (subfolders)
@@ -171,16 +171,16 @@ namespace Swift_Toolkit
                                             string outputFolder = SwiftToolkit.SwiftBank.CalculateOutputDirectoryPath(outputPath, inputPath, file);
                                             // The renamed file keeps its subfolder, so the
                                             // free-name search is done inside that folder.
-                                            parentDirectory = outputFolder + "\\" + tempFileName + Path.GetExtension(file);
-                                            dr[3] = parentDirectory;
+                                            outputFile = outputFolder + "\\" + tempFileName + Path.GetExtension(file);
+                                            dr[3] = outputFile;
                                         }
                                         if (!subfolders)
                                         {
                                             dr[0] = name;
                                             dr[1] = Path.GetFileName(file);
                                             dr[2] = file;
-                                            parentDirectory = Path.Combine(outputPath + "\\", tempFileName + Path.GetExtension(file));
-                                            dr[3] = parentDirectory;
+                                            outputFile = Path.Combine(outputPath + "\\", tempFileName + Path.GetExtension(file));
+                                            dr[3] = outputFile;
                                         }
                                     }
                                     // Copies to the last candidate written to the row, which is
@@ -191,8 +191,8 @@ namespace Swift_Toolkit
                         }
                         catch (Exception ex)
                         {
-                            dr[2] = ex.Message.ToString();
-                            dr[3] = ex.Message.ToString();
+                            dr[2] = ex.Message;
+                            dr[3] = ex.Message;
                             // A failed copy replaces the source and target columns with the error
                             // text, and the count drives the summary message below.
                             errorCount++;
