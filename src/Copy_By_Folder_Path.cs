@@ -79,7 +79,7 @@ namespace Swift_Toolkit
             }
             catch (Exception exception)
             {
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", exception.Message.ToString());
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", exception.Message);
                 SwiftToolkit.SwiftBank.UIChange(Run, true);
                 SwiftToolkit.SwiftBank.UIChange(OutputPath, true);
                 SwiftToolkit.SwiftBank.UIChange(OutputDirectory, true);
@@ -159,7 +159,7 @@ namespace Swift_Toolkit
                     // A failure overwrites only the third column; the listed entry goes into the
                     // first, in case it failed before the row was filled.
                     row[0] = file;
-                    row[2] = exception.Message.ToString();
+                    row[2] = exception.Message;
                     errors += 1;
                 }
 
