@@ -70,7 +70,7 @@ namespace Swift_Toolkit
             }
             catch (Exception exception)
             {
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", exception.Message.ToString());
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", exception.Message);
                 SwiftToolkit.SwiftBank.UIChange(InputPath, true);
                 SwiftToolkit.SwiftBank.UIChange(Run, true);
                 SwiftToolkit.SwiftBank.UIChange(InputDirectory, true);
@@ -113,7 +113,7 @@ namespace Swift_Toolkit
                     errors += 1;
                     // Each failure opens its own message titled with the file path, and the loop
                     // then goes on to the next file.
-                    SwiftToolkit.SwiftBank.CustomErrorMessage(file, exception.Message.ToString());
+                    SwiftToolkit.SwiftBank.CustomErrorMessage(file, exception.Message);
                 }
             }
 
