@@ -96,8 +96,8 @@ namespace Swift_Toolkit
         {
             if (AssignIDFormat.SelectedIndex == 0 || AssignIDFormat.SelectedIndex == 1)
             {
-                string prefix = Prefix.Text.ToString();
-                string delimit = Delimit.Text.ToString();
+                string prefix = Prefix.Text;
+                string delimit = Delimit.Text;
                 long box1val = Convert.ToInt64(Box1.Text);
                 long box2val = Convert.ToInt64(Box2.Text);
                 int box2lenval = Box2.Text.Length;
@@ -118,8 +118,8 @@ namespace Swift_Toolkit
 
             if (AssignIDFormat.SelectedIndex == 2 || AssignIDFormat.SelectedIndex == 3)
             {
-                string prefix = Prefix.Text.ToString();
-                string delimit = Delimit.Text.ToString();
+                string prefix = Prefix.Text;
+                string delimit = Delimit.Text;
                 long page1val = Convert.ToInt64(Page1.Text);
                 long page2val = Convert.ToInt64(Page2.Text);
                 int page2lenval = Page2.Text.Length;
@@ -180,7 +180,7 @@ namespace Swift_Toolkit
             }
             catch (Exception ex)
             {
-                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftBank.UIChange(InputPath, true);
                 SwiftBank.UIChange(Run, true);
                 SwiftBank.UIChange(InputDirectory, true);
@@ -311,7 +311,7 @@ namespace Swift_Toolkit
                     {
                         // Failed files still get a row, with the ID columns left empty, so the CSV
                         // lists every input file.
-                        row[5] = ex.Message.ToString();
+                        row[5] = ex.Message;
 
                         errorCount++;
 
@@ -337,7 +337,7 @@ namespace Swift_Toolkit
                             }
                             catch (Exception ex)
                             {
-                                row[5] = ex.Message.ToString();
+                                row[5] = ex.Message;
 
                                 errorCount++;
                             }
@@ -383,7 +383,7 @@ namespace Swift_Toolkit
                     }
                     catch (Exception ex)
                     {
-                        row[5] = ex.Message.ToString();
+                        row[5] = ex.Message;
                         OutputCSV.Rows.Add(row);
 
                         errorCount++;
@@ -421,7 +421,7 @@ namespace Swift_Toolkit
                     }
                     catch (Exception ex)
                     {
-                        row[5] = ex.Message.ToString();
+                        row[5] = ex.Message;
 
                         errorCount++;
                         OutputCSV.Rows.Add(row);
@@ -448,7 +448,7 @@ namespace Swift_Toolkit
                             }
                             catch(Exception ex)
                             {
-                                row[5] = ex.Message.ToString();
+                                row[5] = ex.Message;
 
                                 errorCount++;
                             }
@@ -477,7 +477,7 @@ namespace Swift_Toolkit
                     }
                     catch (Exception ex)
                     {
-                        row[5] = ex.Message.ToString();
+                        row[5] = ex.Message;
                         errorCount++;
 
                         OutputCSV.Rows.Add(row);
