@@ -103,7 +103,7 @@ namespace Swift_Toolkit
             }
             catch (Exception e)
             {
-                CustomErrorMessage("Error", e.Message.ToString());
+                CustomErrorMessage("Error", e.Message);
                 UIChange(InputPath, true);
                 UIChange(OutputPath, true);
                 UIChange(Run, true);
@@ -170,7 +170,7 @@ namespace Swift_Toolkit
                     // A failed read puts an error text in the Hash Value column, so it is sorted
                     // and compared like a hash. It only counts as a duplicate of a row whose text
                     // is identical.
-                    resultsRow[1] = "Error " + Path.GetFileName(file) + " " + e.Message.ToString();
+                    resultsRow[1] = "Error " + Path.GetFileName(file) + " " + e.Message;
                     resultsTable.Rows.Add(resultsRow);
                 }
             }
@@ -252,7 +252,7 @@ namespace Swift_Toolkit
                     }
                     catch (Exception e)
                     {
-                        resultsTable.Rows[i][4] = e.Message.ToString();
+                        resultsTable.Rows[i][4] = e.Message;
                     }
                 }
                 else if (resultsTable.Rows[i][2].ToString() == "Duplicate")
@@ -283,7 +283,7 @@ namespace Swift_Toolkit
                     }
                     catch (Exception e)
                     {
-                        resultsTable.Rows[i][4] = e.Message.ToString();
+                        resultsTable.Rows[i][4] = e.Message;
                     }
 
                 }
