@@ -78,7 +78,7 @@ namespace Swift_Toolkit
             }
             catch (Exception e)
             {
-                CustomErrorMessage("Error", e.Message.ToString());
+                CustomErrorMessage("Error", e.Message);
                 UIChange(InputPath, true);
                 UIChange(Run, true);
                 UIChange(InputDirectory, true);
@@ -145,7 +145,7 @@ namespace Swift_Toolkit
                             catch (Exception e)
                             {
                                 resultsRow[2] = filePath;
-                                resultsRow[3] = e.Message.ToString();
+                                resultsRow[3] = e.Message;
                                 errors++;
                             }
 
