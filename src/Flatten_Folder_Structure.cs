@@ -72,7 +72,7 @@ namespace Swift_Toolkit
                 // Only failures before or outside the per-file loop reach here, such as an
                 // unreadable folder; this path must re-enable the controls itself because
                 // FlattenFolder never returns normally.
-                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", ex.Message);
 
                 SwiftBank.UIChange(InputPath, true);
                 SwiftBank.UIChange(Run, true);
