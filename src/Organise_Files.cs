@@ -70,12 +70,12 @@ namespace Swift_Toolkit
                     SearchOption.AllDirectories);
                 Organise(inputPath, fileArray, rename);
             }
-            catch (Exception ExceptionMessage)
+            catch (Exception ex)
             {
                 // An exception here stops the run for all remaining files. Files already moved
                 // stay moved, and no CSV is written, because the report is only saved at the end
                 // of Organise.
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ExceptionMessage.Message);
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftToolkit.SwiftBank.UIChange(InputPath, true);
                 SwiftToolkit.SwiftBank.UIChange(Run, true);
                 SwiftToolkit.SwiftBank.UIChange(InputDirectory, true);
