@@ -72,19 +72,19 @@ namespace Swift_Toolkit
 
             string inputPath = SwiftToolkit.SwiftBank.GetStringFromTextBox(InputPath);
             string outputPath = SwiftToolkit.SwiftBank.GetStringFromTextBox(OutputPath);
-            string[] directoryArray = null;
+            string[] fileArray = null;
             // Each line is expected as "old name|new name", with paths relative to the input and
             // output folders.
             string[] nameArray = SwiftToolkit.SwiftBank.GetStringArrayFromRichText(NameList);
             try
             {
-                directoryArray = Directory.GetFiles(inputPath, "*.*", SearchOption.AllDirectories);
+                fileArray = Directory.GetFiles(inputPath, "*.*", SearchOption.AllDirectories);
 
-                Copy(inputPath, outputPath, directoryArray, nameArray);
+                Copy(inputPath, outputPath, fileArray, nameArray);
             }
             catch (Exception ex)
             {
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message);
 
                 SwiftToolkit.SwiftBank.UIChange(InputPath, true);
                 SwiftToolkit.SwiftBank.UIChange(Run, true);
@@ -112,25 +112,25 @@ namespace Swift_Toolkit
             dt.Columns.Add("Error");
             int exceptionCount = 0;
 
-            foreach (string n in nameArray)
+            foreach (string line in nameArray)
             {
                 // A line without '|' gets an empty new name, so its copy fails and the error is
                 // logged on its row.
-                string[] x = (n + "|").Split('|');
+                string[] names = (line + "|").Split('|');
 
-                SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Renaming " + n, "", true);
+                SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Renaming " + line, "", true);
 
                 DataRow dr = dt.NewRow();
                 // Both paths are built before the try so that a failed row still records where it
                 // was copying from and to.
-                string file = inputPath + "\\" + x[0];
-                string newFile = outputPath + "\\" + x[1];
+                string file = inputPath + "\\" + names[0];
+                string newFile = outputPath + "\\" + names[1];
 
                 try
                 {
-                    dr[0] = x[0];
+                    dr[0] = names[0];
                     dr[1] = file;
-                    dr[2] = x[1];
+                    dr[2] = names[1];
                     dr[3] = newFile;
 
                     // File.Copy is called without overwrite, so an existing target raises an
@@ -140,13 +140,13 @@ namespace Swift_Toolkit
                 }
                 catch (Exception ex)
                 {
-                    dr[0] = x[0];
+                    dr[0] = names[0];
                     dr[1] = file;
-                    dr[2] = x[1];
+                    dr[2] = names[1];
                     dr[3] = newFile;
                     // The Error column stays empty on rows that succeeded; only failed rows fill
                     // it.
-                    dr[4] = ex.Message.ToString();
+                    dr[4] = ex.Message;
                     exceptionCount = exceptionCount + 1;
                 }
 
