@@ -44,20 +44,20 @@ namespace Swift_Toolkit
 
         private void Run_Click(object sender, EventArgs e)
         {
-            bool path = SwiftBank.CheckIfPathIsValid(InputPath);
+            bool pathValid = SwiftBank.CheckIfPathIsValid(InputPath);
 
-            if (path == false)
+            if (pathValid == false)
             {
                 SwiftBank.CustomErrorMessage("Error", "Input path not found.");
                 SwiftBank.CustomErrorMessage("Error", InputPath.Text);
             }
-            else if(path == true)
+            else if(pathValid == true)
             {
-                Thread createTemplate = new Thread(SetUp);
+                Thread thread = new Thread(SetUp);
 
-                createTemplate.IsBackground = true;
+                thread.IsBackground = true;
 
-                createTemplate.Start();
+                thread.Start();
             }
         }
 
@@ -88,7 +88,7 @@ namespace Swift_Toolkit
             }
             catch (Exception ex)
             {
-                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftBank.UIChange(InputPath, true);
                 SwiftBank.UIChange(Run, true);
                 SwiftBank.UIChange(InputDirectory, true);
