@@ -53,7 +53,7 @@ namespace Swift_Toolkit
             }
             catch (Exception ex)
             {
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftToolkit.SwiftBank.UIChange(InputPath, true);
                 SwiftToolkit.SwiftBank.UIChange(Run, true);
                 SwiftToolkit.SwiftBank.UIChange(InputDirectory, true);
@@ -83,7 +83,7 @@ namespace Swift_Toolkit
                 {
                     // A failed file is recorded in the log and the loop goes on, so one bad CSV
                     // never stops the batch.
-                    dr[2] = ex.Message.ToString();
+                    dr[2] = ex.Message;
                 }
                 dt.Rows.Add(dr);
             }
