@@ -26,9 +26,9 @@ namespace Swift_Toolkit
             }
             else if (check)
             {
-                Thread Setup = new Thread(SetUp);
-                Setup.IsBackground = true;
-                Setup.Start();
+                Thread thread = new Thread(SetUp);
+                thread.IsBackground = true;
+                thread.Start();
             }
         }
 
@@ -59,7 +59,7 @@ namespace Swift_Toolkit
             }
             catch (Exception ex)
             {
-                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", ex.Message);
 
                 SwiftBank.UIChange(InputPath, true);
                 SwiftBank.UIChange(Run, true);
@@ -76,15 +76,12 @@ namespace Swift_Toolkit
         {
             DataTable Index = new DataTable();
 
-            var File_Name = Index.Columns.Add("File Name");
-            var File_Path = Index.Columns.Add("File Path");
-            var Outcome = Index.Columns.Add("Result");
+            Index.Columns.Add("File Name");
+            Index.Columns.Add("File Path");
+            Index.Columns.Add("Result");
 
             foreach (var filePath in fileArray)  //Get Excel files From Folders
             {
-                string extension = Path.GetExtension(filePath);
-                extension = extension.ToLower();
-
                 SwiftBank.ProgressSpinnerManager(progressPanel1, "Searching Files", Path.GetFileName(filePath), true);
 
                 try
@@ -148,7 +145,7 @@ namespace Swift_Toolkit
                     DataRow dr = Index.NewRow();
                     dr["File Path"] = filePath;
                     dr["File Name"] = Path.GetFileName(filePath);
-                    dr["Result"] = ex.Message.ToString();
+                    dr["Result"] = ex.Message;
 
                     Index.Rows.Add(dr);
                 }
