@@ -26,9 +26,9 @@ namespace Swift_Toolkit
             {
                 // The work runs on a background thread so the form stays responsive. SwiftBank
                 // helpers are used to touch the controls from that thread.
-                Thread FixThread = new Thread(SetUp);
-                FixThread.IsBackground = true;
-                FixThread.Start();
+                Thread thread = new Thread(SetUp);
+                thread.IsBackground = true;
+                thread.Start();
             }
         }
         private void SetUp() 
@@ -43,25 +43,25 @@ namespace Swift_Toolkit
 
             SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Setting Up", "", true);
 
-            string Path = SwiftToolkit.SwiftBank.GetStringFromTextBox(InputPath);
-            string OutPath = SwiftToolkit.SwiftBank.GetStringFromTextBox(DocumentsPath); 
+            string inputPath = SwiftToolkit.SwiftBank.GetStringFromTextBox(InputPath);
+            string documentsPath = SwiftToolkit.SwiftBank.GetStringFromTextBox(DocumentsPath); 
 
             string[] DocumentsArray = null;
             string[] ExcelArray = null;
 
             try
             {
-                DocumentsArray = Directory.GetFiles(OutPath, "*.*", SearchOption.AllDirectories);
+                DocumentsArray = Directory.GetFiles(documentsPath, "*.*", SearchOption.AllDirectories);
                 // Only workbooks at the top level of the input folder are processed, leaving out
                 // the "~$" owner files that Excel keeps beside open workbooks. Documents, by
                 // contrast, are gathered from every subfolder.
-                ExcelArray = Array.FindAll(Directory.GetFiles(Path, "*.xl*", SearchOption.TopDirectoryOnly), file => !System.IO.Path.GetFileName(file).StartsWith("~$"));
-                Start(Path, OutPath, DocumentsArray, ExcelArray);
+                ExcelArray = Array.FindAll(Directory.GetFiles(inputPath, "*.xl*", SearchOption.TopDirectoryOnly), file => !Path.GetFileName(file).StartsWith("~$"));
+                Start(inputPath, documentsPath, DocumentsArray, ExcelArray);
             }
 
-            catch (Exception exx)
+            catch (Exception ex)
             {
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", exx.Message.ToString());
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftToolkit.SwiftBank.UIChange(InputPath, true);
                 SwiftToolkit.SwiftBank.UIChange(Run, true);
                 SwiftToolkit.SwiftBank.UIChange(InputDirectory, true);
@@ -70,7 +70,7 @@ namespace Swift_Toolkit
                 SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Setting Up", "", false);
             }
         }
-        private void Start(string inputPath, string outputPath, string[] documentsArray, string[] excelArray)
+        private void Start(string inputPath, string documentsPath, string[] documentsArray, string[] excelArray)
         {
             DataTable GeneratedDT = new DataTable();
             GeneratedDT.Columns.Add("File Name"); // 0
@@ -85,8 +85,7 @@ namespace Swift_Toolkit
                 // Only the name without extension is searched for. For example, "Invoice 12.pdf"
                 // matches cells containing "Invoice 12", and the extension is added back only when
                 // the link and copy path are built.
-                string FileName = Path.GetFileNameWithoutExtension(file);
-                row[0] = FileName;
+                row[0] = Path.GetFileNameWithoutExtension(file);
                 row[1] = file;
                 GeneratedDT.Rows.Add(row);
             }
