@@ -35,9 +35,9 @@ namespace Swift_Toolkit
                 // The scan and edit run on a background thread so the form stays responsive, and
                 // being a background thread it does not keep the process alive after the form
                 // closes.
-                Thread AdhocThread = new Thread(SetUp);
-                AdhocThread.IsBackground = true;
-                AdhocThread.Start();
+                Thread thread = new Thread(SetUp);
+                thread.IsBackground = true;
+                thread.Start();
             }
         }
 
@@ -56,22 +56,22 @@ namespace Swift_Toolkit
             SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Setting Up", "", true);
 
             var inputPath = SwiftToolkit.SwiftBank.GetStringFromTextBox(InputPath);
-            var outputPath = SwiftToolkit.SwiftBank.GetStringFromTextBox(DocumentsPath);
+            var documentsPath = SwiftToolkit.SwiftBank.GetStringFromTextBox(DocumentsPath);
             string[] documentsArray = null;
             string[] wordArray = null;
 
             try
             {
-                documentsArray = Directory.GetFiles(outputPath, "*.*", SearchOption.AllDirectories);
+                documentsArray = Directory.GetFiles(documentsPath, "*.*", SearchOption.AllDirectories);
                 // The "*.doc*" pattern picks up both .doc and .docx, but only in the top folder,
                 // while link targets are gathered from every subfolder of the documents path. The
                 // "~$" owner files that Word keeps beside open documents are left out.
                 wordArray = Array.FindAll(Directory.GetFiles(inputPath, "*.doc*", SearchOption.TopDirectoryOnly), file => !Path.GetFileName(file).StartsWith("~$"));
-                Start(inputPath, outputPath, documentsArray, wordArray);
+                Start(inputPath, documentsPath, documentsArray, wordArray);
             }
             catch (Exception ex)
             {
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftToolkit.SwiftBank.UIChange(InputPath, true);
                 SwiftToolkit.SwiftBank.UIChange(Run, true);
                 SwiftToolkit.SwiftBank.UIChange(InputDirectory, true);
@@ -87,7 +87,7 @@ namespace Swift_Toolkit
         /// folder beside the Word files. Example: "C:\Docs\Sub\Spec.pdf" gives the key "Spec" and
         /// the link "Documents/Spec.pdf".
         /// </summary>
-        private void Start(string inputPath, string outputPath, string[] documentsArray, string[] wordArray)
+        private void Start(string inputPath, string documentsPath, string[] documentsArray, string[] wordArray)
         {
             DataTable tblPath = new DataTable();
             tblPath.Columns.Add("File Name");
@@ -99,8 +99,7 @@ namespace Swift_Toolkit
                 DataRow row = tblPath.NewRow();
                 // The key drops the extension, so "Spec.pdf" and "Spec.docx" share the key "Spec"
                 // and both are tried against the same text.
-                string fileNameOnly = Path.GetFileNameWithoutExtension(file);
-                row[0] = fileNameOnly;
+                row[0] = Path.GetFileNameWithoutExtension(file);
                 row[1] = file;
                 tblPath.Rows.Add(row);
             }
