@@ -56,22 +56,22 @@ namespace Swift_Toolkit
             SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Setting Up", "", true);
 
             string inputPath = SwiftToolkit.SwiftBank.GetStringFromTextBox(InputPath);
-            string[] directoryArray = null;
+            string[] fileArray = null;
             string[] csvArray = null;
             try
             {
                 // The file list is taken before the Documents folder exists and before anything
                 // moves, so the moved files are never listed again during this run.
-                directoryArray = Directory.GetFiles(inputPath, "*.*", SearchOption.AllDirectories);
+                fileArray = Directory.GetFiles(inputPath, "*.*", SearchOption.AllDirectories);
                 // Only CSVs directly in the input folder are treated as indexes; CSVs in
                 // subfolders are only candidates for moving.
                 csvArray = Directory.GetFiles(inputPath, "*.csv", SearchOption.TopDirectoryOnly);
 
-                RelativityPrep(inputPath, csvArray, directoryArray);
+                RelativityPrep(inputPath, csvArray, fileArray);
             }
             catch (Exception ex)
             {
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message);
 
                 SwiftToolkit.SwiftBank.UIChange(InputPath, true);
                 SwiftToolkit.SwiftBank.UIChange(Run, true);
@@ -96,32 +96,32 @@ namespace Swift_Toolkit
             // it.
             Directory.CreateDirectory(inputPath + "\\Documents");
 
-            foreach (string currentDirectory in fileArray)
+            foreach (string file in fileArray)
             {
                 SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Organising Documents", "", true);
 
                 // Contains is case-sensitive and checks the whole path, so a match in any folder
                 // name also selects the file.
-                if (currentDirectory.Contains("NATIVE"))
+                if (file.Contains("NATIVE"))
                 {
-                    File.Move(currentDirectory, inputPath + "\\Documents\\" + Path.GetFileName(currentDirectory));
+                    File.Move(file, inputPath + "\\Documents\\" + Path.GetFileName(file));
 
-                    string fileNameNoEx = Path.GetFileNameWithoutExtension(currentDirectory);
+                    string fileNameNoEx = Path.GetFileNameWithoutExtension(file);
 
                     DataRow dr = dt.NewRow();
 
                     dr[0] = fileNameNoEx;
                     // This keeps the path from before the move. Later code uses only its
                     // extension.
-                    dr[1] = currentDirectory;
+                    dr[1] = file;
 
                     dt.Rows.Add(dr);
                 }
             }
 
-            foreach (string currentCSVArray in csvArray)
+            foreach (string csvFile in csvArray)
             {
-                SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Preparing CSV", Path.GetFileName(currentCSVArray), true);
+                SwiftToolkit.SwiftBank.ProgressSpinnerManager(progressPanel1, "Preparing CSV", Path.GetFileName(csvFile), true);
 
                 using (Syncfusion.XlsIO.ExcelEngine excelEngine = new Syncfusion.XlsIO.ExcelEngine())
                 {
@@ -129,7 +129,7 @@ namespace Swift_Toolkit
                     application.DefaultVersion = Syncfusion.XlsIO.ExcelVersion.Xlsx;
 
                     Syncfusion.XlsIO.IWorkbook workbook;
-                    workbook = application.Workbooks.Open(currentCSVArray, Syncfusion.XlsIO.ExcelOpenType.ForceOpen);
+                    workbook = application.Workbooks.Open(csvFile, Syncfusion.XlsIO.ExcelOpenType.ForceOpen);
                     Syncfusion.XlsIO.IWorksheet worksheet = workbook.Worksheets[0];
 
                     // The table covers whatever range is in use, header row included.
@@ -198,7 +198,7 @@ namespace Swift_Toolkit
                     worksheet.UsedRange.CellStyle = normal;
 
                     // The file name holds the current date and the CSV's name.
-                    workbook.SaveAs(inputPath + "\\" + DateTime.Now.ToString("yyyyMMdd") + "_" + Path.GetFileNameWithoutExtension(currentCSVArray) + "_Hyperlinked Index" + ".xlsx", Syncfusion.XlsIO.ExcelSaveType.SaveAsXLS);
+                    workbook.SaveAs(inputPath + "\\" + DateTime.Now.ToString("yyyyMMdd") + "_" + Path.GetFileNameWithoutExtension(csvFile) + "_Hyperlinked Index" + ".xlsx", Syncfusion.XlsIO.ExcelSaveType.SaveAsXLS);
                 }
             }
 
