@@ -87,7 +87,7 @@ namespace Swift_Toolkit
             }
             catch (Exception ex)
             {
-                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftBank.UIChange(InputPath, true);
                 SwiftBank.UIChange(Run, true);
                 SwiftBank.UIChange(InputDirectory, true);
