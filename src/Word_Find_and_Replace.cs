@@ -33,11 +33,11 @@ namespace Swift_Toolkit
             {
                 // The work runs off the UI thread so the form stays responsive. As a background
                 // thread, it does not keep the process alive once the form closes.
-                Thread conversionThread = new Thread(new ThreadStart(this.SetUp))
+                Thread thread = new Thread(new ThreadStart(this.SetUp))
                 {
                     IsBackground = true
                 };
-                conversionThread.Start();
+                thread.Start();
             }
         }
 
@@ -65,7 +65,7 @@ namespace Swift_Toolkit
             {
                 // Controls are restored here because the restore at the end of FindAndReplace is
                 // skipped when it throws.
-                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", ex.Message);
 
                 SwiftBank.UIChange(InputPath, true);
                 SwiftBank.UIChange(Run, true);
