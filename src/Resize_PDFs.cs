@@ -49,9 +49,9 @@ namespace Swift_Toolkit
 
         private void Run_Click(object sender, EventArgs e)
         {
-            bool path = SwiftBank.CheckIfPathIsValid(InputPath);
+            bool inputPathValid = SwiftBank.CheckIfPathIsValid(InputPath);
 
-            if (path == false)
+            if (inputPathValid == false)
             {
                 SwiftBank.CustomErrorMessage("Error", "Input path not found.");
                 SwiftBank.CustomErrorMessage("Error", InputPath.Text);
@@ -60,7 +60,7 @@ namespace Swift_Toolkit
             {
                 SwiftBank.CustomErrorMessage("Error", "Output path not found.");
             }
-            else if (path == true)
+            else if (inputPathValid == true)
             {
                 // The batch runs off the UI thread so the form stays responsive. As a background
                 // thread, it does not keep the process alive once the app exits.
@@ -103,7 +103,7 @@ namespace Swift_Toolkit
             }
             catch (Exception ex)
             {
-                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftBank.UIChange(InputPath, true);
                 SwiftBank.UIChange(Run, true);
                 SwiftBank.UIChange(InputDirectory, true);
@@ -129,7 +129,7 @@ namespace Swift_Toolkit
             dataTable.Columns.Add("File Path");
             dataTable.Columns.Add("Result");
 
-            int fail = 0;
+            int errorCount = 0;
 
             foreach (var file in fileArray)
             {
@@ -173,8 +173,8 @@ namespace Swift_Toolkit
                 }
                 catch (Exception ex)
                 {
-                    fail++;
-                    dataRow[2] = ex.Message.ToString();
+                    errorCount++;
+                    dataRow[2] = ex.Message;
                 }
 
                 dataTable.Rows.Add(dataRow);
