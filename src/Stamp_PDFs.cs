@@ -94,7 +94,7 @@ namespace Swift_Toolkit
             }
             catch (Exception ex)
             {
-                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftBank.UIChange(this.InputPath, true);
                 SwiftBank.UIChange(this.Run, true);
                 SwiftBank.UIChange(this.InputDirectory, true);
@@ -178,7 +178,7 @@ namespace Swift_Toolkit
                 catch (Exception ex)
                 {
                     numFails++;
-                    dr[2] = ex.Message.ToString();
+                    dr[2] = ex.Message;
                 }
                 resultsTable.Rows.Add(dr);
             }
