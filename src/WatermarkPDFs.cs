@@ -78,7 +78,7 @@ namespace Swift_Toolkit
             }
             catch (Exception error)
             {
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", error.Message.ToString());
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", error.Message);
                 SwiftToolkit.SwiftBank.UIChange(InputPath, true);
                 SwiftToolkit.SwiftBank.UIChange(Run, true);
                 SwiftToolkit.SwiftBank.UIChange(WatermarkText, true);
@@ -155,7 +155,7 @@ namespace Swift_Toolkit
                 catch (Exception error)
                 {
                     errorCount++;
-                    dr[3] = error.Message.ToString();
+                    dr[3] = error.Message;
                 }
 
                 dt.Rows.Add(dr);
