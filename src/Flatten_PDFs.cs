@@ -56,7 +56,7 @@ namespace Swift_Toolkit
             }
             catch (Exception ex)
             {
-                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", ex.Message);
 
                 SwiftBank.UIChange(InputPath, true);
                 SwiftBank.UIChange(Run, true);
@@ -74,9 +74,9 @@ namespace Swift_Toolkit
         {
             DataTable Index = new DataTable();
 
-            var File_Name = Index.Columns.Add("File Name");
-            var FileLocation = Index.Columns.Add("File Path");
-            var Result = Index.Columns.Add("Result");
+            Index.Columns.Add("File Name");
+            Index.Columns.Add("File Path");
+            Index.Columns.Add("Result");
 
             int number_of_errors = 0;
 
