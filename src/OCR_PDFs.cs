@@ -69,7 +69,7 @@ namespace Swift_Toolkit
             }
             catch (Exception ex)
             {
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftToolkit.SwiftBank.UIChange(InputPath, true);
                 SwiftToolkit.SwiftBank.UIChange(Run, true);
                 SwiftToolkit.SwiftBank.UIChange(OutputPath, true);
@@ -111,7 +111,7 @@ namespace Swift_Toolkit
                 }
                 catch (Exception ex)
                 {
-                    row[3] = ex.Message.ToString();
+                    row[3] = ex.Message;
                     errorCount = errorCount + 1;
                 }
                 results.Rows.Add(row);
