@@ -47,9 +47,9 @@ namespace Swift_Toolkit
         {
 
             //Checks
-            var test = CheckIfPathIsValid(InputPath);
+            var inputPathValid = CheckIfPathIsValid(InputPath);
 
-            if (test == false)
+            if (inputPathValid == false)
             {
 
                 CustomErrorMessage("Error", "Input path not found.");
@@ -64,7 +64,7 @@ namespace Swift_Toolkit
                 CustomErrorMessage("Error", OutputPath.Text);
             }
 
-            else if (test == true)
+            else if (inputPathValid == true)
 
             {
                 // Splitting runs off the UI thread so the form stays responsive while the progress
@@ -122,7 +122,7 @@ namespace Swift_Toolkit
 
             catch (Exception ex)
             {
-                CustomErrorMessage("Error", ex.Message.ToString());
+                CustomErrorMessage("Error", ex.Message);
                 // Restores the controls that were disabled at the start, since Split's own unlock
                 // at its end is skipped when it throws.
                 UIChange(InputPath, true); UIChange(Run, true); UIChange(InputDirectory, true); UIChange(OutputPath, true);
@@ -157,7 +157,7 @@ namespace Swift_Toolkit
                 //Get all existing bookmarks from the PDF document
                 PdfBookmarkBase bookmarks = loadedDocument.Bookmarks;
 
-                var bookmarNumber = 1;
+                var bookmarkNumber = 1;
 
                 //Check if the document has bookmarks
                 if (bookmarks != null)
@@ -178,16 +178,16 @@ namespace Swift_Toolkit
                         row[0] = Path.GetFileName(file);
                         // "D4" zero-pads the counter, so bookmark 7 becomes "0007" and files sort
                         // in bookmark order by name.
-                        row[1] = bookmarNumber.ToString("D4");
+                        row[1] = bookmarkNumber.ToString("D4");
                         row[2] = loadedbookmark.Title;
                         // Stored 1-based so the CSV shows page numbers as a reader counts them;
                         // Split subtracts the 1 again before importing.
-                        row[3] = Convert.ToInt32(loadedbookmark.Destination.PageIndex) + 1;
+                        row[3] = loadedbookmark.Destination.PageIndex + 1;
                         dt.Rows.Add(row);
 
 
 
-                        bookmarNumber++;
+                        bookmarkNumber++;
 
 
                     }
@@ -212,7 +212,7 @@ namespace Swift_Toolkit
 
 
                         {
-                            dt.Rows[i][4] = Convert.ToInt32(loadedDocument.Pages.Count) ;
+                            dt.Rows[i][4] = loadedDocument.Pages.Count;
 
                         }
                     }
