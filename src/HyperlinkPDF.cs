@@ -33,11 +33,11 @@ namespace Swift_Toolkit
 
             if (check)
             {
-                Thread tdk = new Thread(SetUp);
+                Thread thread = new Thread(SetUp);
                 // A background thread does not keep the process alive, so closing the app during a
                 // scan ends it.
-                tdk.IsBackground = true;
-                tdk.Start();
+                thread.IsBackground = true;
+                thread.Start();
             }
         }
 
@@ -55,7 +55,7 @@ namespace Swift_Toolkit
 
 
             string inputPath = SwiftToolkit.SwiftBank.GetStringFromTextBox(InputPath);
-            string outputPath = SwiftToolkit.SwiftBank.GetStringFromTextBox(DocumentsPath);
+            string documentsPath = SwiftToolkit.SwiftBank.GetStringFromTextBox(DocumentsPath);
 
             string[] documentsArray = null;
             string[] pdfArray = null;
@@ -64,18 +64,18 @@ namespace Swift_Toolkit
             {
                 // The documents folder is listed recursively, so each file in every subfolder
                 // becomes one row in Start.
-                documentsArray = Directory.GetFiles(outputPath, "*.*",
+                documentsArray = Directory.GetFiles(documentsPath, "*.*",
                                            SearchOption.AllDirectories);
                 // Only the top folder is searched.
                 pdfArray = Directory.GetFiles(inputPath, "*.pdf",
                                           SearchOption.TopDirectoryOnly);
 
                 // Start runs inside the try, so its exceptions also reach the catch below.
-                Start(inputPath, outputPath, documentsArray, pdfArray);
+                Start(inputPath, documentsPath, documentsArray, pdfArray);
             }
             catch (Exception ex)
             {
-                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftToolkit.SwiftBank.CustomErrorMessage("Error", ex.Message);
 
                 // Start's own restore never ran on failure, so the controls and spinner are reset
                 // here.
@@ -91,7 +91,7 @@ namespace Swift_Toolkit
 
         }
 
-        private void Start(string inputPath, string outputPath, string[] documentsArray, string[] pdfArray)
+        private void Start(string inputPath, string documentsPath, string[] documentsArray, string[] pdfArray)
         {
             DataTable documentsFolder = new DataTable();
             documentsFolder.Columns.Add("File Name");
@@ -107,9 +107,7 @@ namespace Swift_Toolkit
 
                 // For example, "D:\Docs\Sub\Report.pdf" gives File Name "Report", and File Path
                 // keeps the full string.
-                string getFileName = Path.GetFileNameWithoutExtension(item);
-
-                dr[0] = getFileName;
+                dr[0] = Path.GetFileNameWithoutExtension(item);
                 dr[1] = item;
 
                 documentsFolder.Rows.Add(dr);
