@@ -61,7 +61,7 @@ namespace Swift_Toolkit
             {
                 // This path only restores the controls on failure. On success, TextExtraction
                 // restores them when it finishes.
-                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftBank.UIChange(this.InputPath, true);
                 SwiftBank.UIChange(this.Run, true);
                 SwiftBank.UIChange(this.InputDirectory, true);
@@ -115,7 +115,7 @@ namespace Swift_Toolkit
                             // marks every file this way.
                             if (File.Exists(Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt") == false)
                             {
-                                File.WriteAllText(Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt", text.ToString());
+                                File.WriteAllText(Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt", text);
 
                                 if (text.Length == 0)
                                 {
@@ -151,7 +151,7 @@ namespace Swift_Toolkit
                             var text = SwiftBank.GetTextFromWord(file);
                             if (File.Exists(Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt") == false)
                             {
-                                File.WriteAllText(Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt", text.ToString());
+                                File.WriteAllText(Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file) + ".txt", text);
 
                                 if (text.Length == 0)
                                 {
@@ -174,14 +174,14 @@ namespace Swift_Toolkit
                         }
                         if (extension.Contains(".xl") && !file.Contains("$"))
                         {
-                            var dt = SwiftBank.ExcelToDataTable(file);
+                            var tables = SwiftBank.ExcelToDataTable(file);
 
                             var sb = new StringBuilder();
 
                             // Each table holds one worksheet. Each sheet row becomes one line of
                             // cell values joined by spaces, and a workbook with no rows gives an
                             // empty file and a warning.
-                            foreach (System.Data.DataTable table in dt)
+                            foreach (System.Data.DataTable table in tables)
                             {
                                 for (var rowIndex = 0; rowIndex < table.Rows.Count; rowIndex++)
                                 {
