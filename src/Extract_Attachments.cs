@@ -20,9 +20,9 @@ namespace Swift_Toolkit
 
         private void Run_Click(object sender, EventArgs e)
         {
-            bool boolPath = SwiftBank.CheckIfPathIsValid(InputPath);
-            if (boolPath == false) { SwiftBank.CustomErrorMessage("Error", "Input path not found."); SwiftBank.CustomErrorMessage("Error", InputPath.Text); return; }
-            if (boolPath == true)
+            bool inputPathValid = SwiftBank.CheckIfPathIsValid(InputPath);
+            if (inputPathValid == false) { SwiftBank.CustomErrorMessage("Error", "Input path not found."); SwiftBank.CustomErrorMessage("Error", InputPath.Text); return; }
+            if (inputPathValid == true)
             {
                 // Runs on a background thread so the form stays responsive; IsBackground lets the
                 // process exit if the form closes mid-run.
@@ -57,7 +57,7 @@ namespace Swift_Toolkit
             {
                 // Exceptions from Start also land here, and then no CSV is saved. The controls are
                 // re-enabled so another run can start.
-                SwiftBank.CustomErrorMessage("Error", e.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", e.Message);
                 SwiftBank.UIChange(InputPath, true); SwiftBank.UIChange(Run, true); SwiftBank.UIChange(InputDirectory, true);
                 SwiftBank.ProgressSpinnerManager(progressPanel1, "Setting Up", "", false);
             }
