@@ -40,9 +40,9 @@ namespace Swift_Toolkit
                 // The search runs on a background thread so the form stays responsive, and
                 // IsBackground lets the process exit even if a search is still running when the
                 // window closes.
-                Thread Thread_ = new Thread(new ThreadStart(SetUp));
-                Thread_.IsBackground = true;
-                Thread_.Start();
+                Thread thread = new Thread(new ThreadStart(SetUp));
+                thread.IsBackground = true;
+                thread.Start();
             }
         }
 
@@ -73,7 +73,7 @@ namespace Swift_Toolkit
             }
             catch (Exception ex)
             {
-                SwiftBank.CustomErrorMessage("Error", ex.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", ex.Message);
                 SwiftBank.UIChange(InputPath, true);
                 SwiftBank.UIChange(Run, true);
                 SwiftBank.UIChange(InputDirectory, true);
@@ -95,9 +95,9 @@ namespace Swift_Toolkit
             schemaDatatable.Columns.Add("Responsive Text");
             foreach (var file in fileArray)
             {
-                string getExtension = Path.GetExtension(file);
+                string extension = Path.GetExtension(file);
                 // The comparison is lower-case, so ".PDF" and ".pdf" are handled the same way.
-                getExtension = getExtension.ToLower();
+                extension = extension.ToLower();
 
                 SwiftBank.ProgressSpinnerManager(progressPanel1, "Searching Files", Path.GetFileName(file), true);
                 // Each file has its own try block, so one bad file adds an error row and the loop
@@ -107,7 +107,7 @@ namespace Swift_Toolkit
                 try
                 {
                     //PDF
-                    if (getExtension == ".pdf")
+                    if (extension == ".pdf")
                     {
                         pdf = new PdfLoadedDocument(file);
                         PdfLoadedPageCollection pages = pdf.Pages;
@@ -117,8 +117,6 @@ namespace Swift_Toolkit
                             String text = page.ExtractText(out textLines);
                             foreach (var item in textLines)
                             {
-                                System.Drawing.RectangleF bounds = item.Bounds;
-                                string itemText = item.Text;
                                 List<TextWord> wordCollection = item.WordCollection;
                                 // PDF text is tested one word at a time, so a pattern that spans a
                                 // space, such as a full name or a date containing spaces, cannot
@@ -149,7 +147,7 @@ namespace Swift_Toolkit
                     }
 
                     //Excel
-                    if (getExtension.Contains(".xl"))
+                    if (extension.Contains(".xl"))
                     {
                         using (ExcelEngine excelEngine = new ExcelEngine())
                         {
@@ -185,7 +183,7 @@ namespace Swift_Toolkit
                     }
 
                     //Word
-                    if (getExtension.Contains(".doc"))
+                    if (extension.Contains(".doc"))
                     {
                         doc = new WordDocument(file);
 
@@ -219,13 +217,13 @@ namespace Swift_Toolkit
                     }
 
                     //Powerpoint
-                    if (getExtension.Contains(".ppt"))
+                    if (extension.Contains(".ppt"))
                     {
 
                     }
 
                     //TXT
-                    if (getExtension.Contains(".txt"))
+                    if (extension.Contains(".txt"))
                     {
                         var lines = File.ReadLines(file);
 
@@ -257,8 +255,8 @@ namespace Swift_Toolkit
                     DataRow dr = schemaDatatable.NewRow();
                     dr[0] = file;
                     dr[1] = Path.GetFileNameWithoutExtension(file);
-                    dr[2] = ex.Message.ToString();
-                    dr[3] = ex.Message.ToString();
+                    dr[2] = ex.Message;
+                    dr[3] = ex.Message;
                     schemaDatatable.Rows.Add(dr);
                 }
             }
