@@ -58,17 +58,17 @@ namespace Swift_Toolkit
             string PlaceholderText = SwiftBank.GetStringFromRichText(PlaceholderTxt);
             bool deleteNatives = SwiftBank.GetBoolFromCheckBox(DeleteNatives);
 
-            string[] getFilesArray = null;
+            string[] fileArray = null;
             try
             {
                 // AllDirectories means subfolders are included. An invalid filter or unreadable
                 // folder throws here, before any placeholder is made.
-                getFilesArray = Directory.GetFiles(inputPath, extFilter, SearchOption.AllDirectories);
-                CreateHolders(inputPath, getFilesArray, PlaceholderText, deleteNatives);
+                fileArray = Directory.GetFiles(inputPath, extFilter, SearchOption.AllDirectories);
+                CreateHolders(inputPath, fileArray, PlaceholderText, deleteNatives);
             }
             catch (Exception e)
             {
-                SwiftBank.CustomErrorMessage("Error", e.Message.ToString());
+                SwiftBank.CustomErrorMessage("Error", e.Message);
 
                 SwiftBank.UIChange(InputPath, true);
                 SwiftBank.UIChange(Run, true);
@@ -168,7 +168,7 @@ namespace Swift_Toolkit
                             {
                                 // A failed delete still counts as a created placeholder: the row
                                 // keeps its output path and the error counter is not raised.
-                                csvData[2] = "Failed to delete - " + e.Message.ToString();
+                                csvData[2] = "Failed to delete - " + e.Message;
                             }
                         }
                     }
