@@ -99,7 +99,7 @@ namespace Syncfusion.Pdf.Parsing
             {
                 foreach (var line in block.TextLines)
                 {
-                    textLines.Add(new TextLine(line.Words.Select(word => new TextWord(word.Text, TextWord.ToBounds(word.BoundingBox, top))).ToList(), TextWord.ToBounds(line.BoundingBox, top)));
+                    textLines.Add(new TextLine(line.Words.Select(word => new TextWord(word.Text, TextWord.ToBounds(word.BoundingBox, top))).ToList()));
                 }
             }
             return string.Join("\n", textLines.Select(line => line.Text));

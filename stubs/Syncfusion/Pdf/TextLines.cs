@@ -11,13 +11,10 @@ namespace Syncfusion.Pdf
 
     public class TextLine
     {
-        internal TextLine(List<TextWord> words, RectangleF bounds)
+        internal TextLine(List<TextWord> words)
         {
             WordCollection = words;
-            Bounds = bounds;
         }
-
-        public RectangleF Bounds { get; }
 
         /// <summary>
         /// The line's words joined by single spaces.
