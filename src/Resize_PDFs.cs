@@ -64,11 +64,11 @@ namespace Swift_Toolkit
             {
                 // The batch runs off the UI thread so the form stays responsive. As a background
                 // thread, it does not keep the process alive once the app exits.
-                Thread createTemplate = new Thread(SetUp);
+                Thread thread = new Thread(SetUp);
 
-                createTemplate.IsBackground = true;
+                thread.IsBackground = true;
 
-                createTemplate.Start();
+                thread.Start();
             }
         }
 
@@ -77,7 +77,7 @@ namespace Swift_Toolkit
         private void SetUp()
         {
             // Inputs stay disabled for the whole batch so Run cannot start a second pass. They are
-            // re-enabled either at the end of Stamp or in the catch below.
+            // re-enabled either at the end of ResizePDFs or in the catch below.
             SwiftBank.UIChange(InputPath, false);
             SwiftBank.UIChange(Run, false);
             SwiftBank.UIChange(InputDirectory, false);
@@ -99,7 +99,7 @@ namespace Swift_Toolkit
                 // file is opened as a PDF and reported as a failure if it is not one.
                 fileArray = System.IO.Directory.GetFiles(inputPath, "*.pdf*", System.IO.SearchOption.AllDirectories);
 
-                Stamp(inputPath, fileArray, outputPath, scale);
+                ResizePDFs(inputPath, fileArray, outputPath, scale);
             }
             catch (Exception ex)
             {
@@ -114,13 +114,13 @@ namespace Swift_Toolkit
             }
         }
 
-        #region Stamp
+        #region Resize
 
         /// <summary>
         /// Each file gets its own try. A file that cannot be read or resized records the exception
         /// message in Result, and the loop moves on to the next file.
         /// </summary>
-        private void Stamp( string inputPath, string[] fileArray, string outputPath, int scale)
+        private void ResizePDFs( string inputPath, string[] fileArray, string outputPath, int scale)
         {
             DataTable dataTable = new DataTable();
             SwiftBank.ProgressSpinnerManager(progressPanel1, "Gathering Files", "", true);
