@@ -42,9 +42,9 @@ namespace Swift_Toolkit
             {
                 // The OCR runs off the UI thread, and IsBackground lets the app exit even while a
                 // run is still in progress.
-                Thread AdhocThread = new Thread(SetUp);
-                AdhocThread.IsBackground = true;
-                AdhocThread.Start();
+                Thread thread = new Thread(SetUp);
+                thread.IsBackground = true;
+                thread.Start();
             }
         }
 
