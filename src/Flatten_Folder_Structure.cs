@@ -35,9 +35,9 @@ namespace Swift_Toolkit
             }
             else if (check)
             {
-                Thread Setup = new Thread(SetUp);
-                Setup.IsBackground = true;
-                Setup.Start();
+                Thread thread = new Thread(SetUp);
+                thread.IsBackground = true;
+                thread.Start();
             }
         }
 
