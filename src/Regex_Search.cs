@@ -278,10 +278,10 @@ namespace Swift_Toolkit
             rsp.Show();
             // The handler is attached after Show, and it reads the chosen patterns from the dialog
             // once it has fully closed.
-            rsp.FormClosed += new FormClosedEventHandler(formVisibleChanged);
+            rsp.FormClosed += new FormClosedEventHandler(ProfilesFormClosed);
         }
 
-        private void formVisibleChanged(object sender, System.EventArgs e)
+        private void ProfilesFormClosed(object sender, System.EventArgs e)
         {
             Regex_Search_Profiles rsp = (Regex_Search_Profiles)sender;
             // AppendText adds the chosen patterns to the end of whatever is already in the memo;
